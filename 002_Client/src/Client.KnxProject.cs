@@ -11,11 +11,8 @@ using System.Linq;
 using System.IO;
 using System.Net.Sockets;
 using System.Resources;
-using RtsCore.Utilities;
 using System.Management;
 using System.Windows.Forms;
-using Sentiero.Properties;
-using StandardBts2;
 
 #endregion
 namespace Client

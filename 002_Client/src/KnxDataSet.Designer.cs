@@ -39,81 +39,81 @@ namespace Client {
             this.tableControls.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__Controls__0000000000000061", new global::System.Data.DataColumn[] {
                             this.tableCommObjects.CommObjectColumn}, new global::System.Data.DataColumn[] {
                             this.tableControls.CommObjectColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[0])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[0])).DeleteRule = global::System.Data.Rule.SetNull;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[0])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["FK__Controls__0000000000000061"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["FK__Controls__0000000000000061"])).DeleteRule = global::System.Data.Rule.SetNull;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["FK__Controls__0000000000000061"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationPages_Controls = new global::System.Data.DataRelation("Pages_Controls", new global::System.Data.DataColumn[] {
                         this.tablePages.PageColumn}, new global::System.Data.DataColumn[] {
                         this.tableControls.PageColumn}, false);
             this.tableControls.Constraints.Add(new global::System.Data.ForeignKeyConstraint("Pages_Controls", new global::System.Data.DataColumn[] {
                             this.tablePages.PageColumn}, new global::System.Data.DataColumn[] {
                             this.tableControls.PageColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[1])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[1])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[1])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["Pages_Controls"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["Pages_Controls"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["Pages_Controls"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationControlTypes_Controls = new global::System.Data.DataRelation("ControlTypes_Controls", new global::System.Data.DataColumn[] {
                         this.tableControlTypes.ControlTypeColumn}, new global::System.Data.DataColumn[] {
                         this.tableControls.ControlTypeColumn}, false);
             this.tableControls.Constraints.Add(new global::System.Data.ForeignKeyConstraint("ControlTypes_Controls", new global::System.Data.DataColumn[] {
                             this.tableControlTypes.ControlTypeColumn}, new global::System.Data.DataColumn[] {
                             this.tableControls.ControlTypeColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[2])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[2])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints[2])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["ControlTypes_Controls"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["ControlTypes_Controls"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableControls.Constraints["ControlTypes_Controls"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__CommObjects_GroupAddresses__000000000000009B = new global::System.Data.DataRelation("FK__CommObjects_GroupAddresses__000000000000009B", new global::System.Data.DataColumn[] {
                         this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                         this.tableCommObjects_GroupAddresses.GroupAddressColumn}, false);
             this.tableCommObjects_GroupAddresses.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__CommObjects_GroupAddresses__000000000000009B", new global::System.Data.DataColumn[] {
                             this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                             this.tableCommObjects_GroupAddresses.GroupAddressColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[0])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[0])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[0])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__000000000000009B"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__000000000000009B"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__000000000000009B"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__CommObjects_GroupAddresses__0000000000000097 = new global::System.Data.DataRelation("FK__CommObjects_GroupAddresses__0000000000000097", new global::System.Data.DataColumn[] {
                         this.tableCommObjects.CommObjectColumn}, new global::System.Data.DataColumn[] {
                         this.tableCommObjects_GroupAddresses.CommObjectColumn}, false);
             this.tableCommObjects_GroupAddresses.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__CommObjects_GroupAddresses__0000000000000097", new global::System.Data.DataColumn[] {
                             this.tableCommObjects.CommObjectColumn}, new global::System.Data.DataColumn[] {
                             this.tableCommObjects_GroupAddresses.CommObjectColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[1])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[1])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints[1])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__0000000000000097"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__0000000000000097"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableCommObjects_GroupAddresses.Constraints["FK__CommObjects_GroupAddresses__0000000000000097"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__Properties__000000000000029F = new global::System.Data.DataRelation("FK__Properties__000000000000029F", new global::System.Data.DataColumn[] {
                         this.tableControls.ControlColumn}, new global::System.Data.DataColumn[] {
                         this.tableProperties.ControlColumn}, false);
             this.tableProperties.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__Properties__000000000000029F", new global::System.Data.DataColumn[] {
                             this.tableControls.ControlColumn}, new global::System.Data.DataColumn[] {
                             this.tableProperties.ControlColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints[0])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints[0])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints[0])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints["FK__Properties__000000000000029F"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints["FK__Properties__000000000000029F"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableProperties.Constraints["FK__Properties__000000000000029F"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__Logs__00000000000002F8 = new global::System.Data.DataRelation("FK__Logs__00000000000002F8", new global::System.Data.DataColumn[] {
                         this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                         this.tableLogs.GroupAddressColumn}, false);
             this.tableLogs.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__Logs__00000000000002F8", new global::System.Data.DataColumn[] {
                             this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                             this.tableLogs.GroupAddressColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints[0])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints[0])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints[0])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints["FK__Logs__00000000000002F8"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints["FK__Logs__00000000000002F8"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableLogs.Constraints["FK__Logs__00000000000002F8"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__Scenes__0000000000000637 = new global::System.Data.DataRelation("FK__Scenes__0000000000000637", new global::System.Data.DataColumn[] {
                         this.tableControls.ControlColumn}, new global::System.Data.DataColumn[] {
                         this.tableScenes.ControlColumn}, false);
             this.tableScenes.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__Scenes__0000000000000637", new global::System.Data.DataColumn[] {
                             this.tableControls.ControlColumn}, new global::System.Data.DataColumn[] {
                             this.tableScenes.ControlColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[0])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[0])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[0])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__0000000000000637"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__0000000000000637"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__0000000000000637"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.relationFK__Scenes__000000000000055A = new global::System.Data.DataRelation("FK__Scenes__000000000000055A", new global::System.Data.DataColumn[] {
                         this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                         this.tableScenes.GroupAddressColumn}, false);
             this.tableScenes.Constraints.Add(new global::System.Data.ForeignKeyConstraint("FK__Scenes__000000000000055A", new global::System.Data.DataColumn[] {
                             this.tableGroupAddresses.GroupAddressColumn}, new global::System.Data.DataColumn[] {
                             this.tableScenes.GroupAddressColumn}));
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[1])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[1])).DeleteRule = global::System.Data.Rule.Cascade;
-            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints[1])).UpdateRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__000000000000055A"])).AcceptRejectRule = global::System.Data.AcceptRejectRule.None;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__000000000000055A"])).DeleteRule = global::System.Data.Rule.Cascade;
+            ((global::System.Data.ForeignKeyConstraint)(this.tableScenes.Constraints["FK__Scenes__000000000000055A"])).UpdateRule = global::System.Data.Rule.Cascade;
             this.Relations.Add(this.relationFK__Controls__0000000000000061);
             this.Relations.Add(this.relationPages_Controls);
             this.Relations.Add(this.relationControlTypes_Controls);

@@ -39,16 +39,16 @@ namespace Client
                 // When the row is new, DataType is set here before the row is added, and it is set
                 // again below. Both writes use the same image, so the second one only matters for
                 // rows that already existed.
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
             // DataType is refreshed on every change because it comes from the current image, so a
             // row created for one kind of image stays right after the image is replaced.
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
             // The image is stored as bytes in the Image column, not in Value, so a property row
             // may carry either a text value or binary data.
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOff);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOff);
 
             // Image changes also refresh the preview picture boxes for this control, which the
             // text and color handlers do not do.
@@ -73,12 +73,12 @@ namespace Client
                 obj_PropertiesRow = this.knxDataSet.Properties.NewPropertiesRow();
                 obj_PropertiesRow.Control = obj_ControlsRow.Control;
                 obj_PropertiesRow.Name = "ImageOn";
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOn);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOn);
 
             this.UpdateImagesPictureBoxes((Control)sender);
         }
@@ -214,12 +214,12 @@ namespace Client
                 obj_PropertiesRow = this.knxDataSet.Properties.NewPropertiesRow();
                 obj_PropertiesRow.Control = obj_ControlsRow.Control;
                 obj_PropertiesRow.Name = "ImageOn";
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOn);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOn);
 
             this.UpdateImagesPictureBoxes((Control)sender);
         }
@@ -242,12 +242,12 @@ namespace Client
                 obj_PropertiesRow = this.knxDataSet.Properties.NewPropertiesRow();
                 obj_PropertiesRow.Control = obj_ControlsRow.Control;
                 obj_PropertiesRow.Name = "ImageOff";
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOff);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOff);
 
             this.UpdateImagesPictureBoxes((Control)sender);
         }
@@ -759,12 +759,12 @@ namespace Client
                 obj_PropertiesRow = this.knxDataSet.Properties.NewPropertiesRow();
                 obj_PropertiesRow.Control = obj_ControlsRow.Control;
                 obj_PropertiesRow.Name = "ImageOn";
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOn);
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOn);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOn);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOn);
 
             this.UpdateImagesPictureBoxes((Control)sender);
         }
@@ -787,12 +787,12 @@ namespace Client
                 obj_PropertiesRow = this.knxDataSet.Properties.NewPropertiesRow();
                 obj_PropertiesRow.Control = obj_ControlsRow.Control;
                 obj_PropertiesRow.Name = "ImageOff";
-                obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
+                obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
                 this.knxDataSet.Properties.AddPropertiesRow(obj_PropertiesRow);
             }
 
-            obj_PropertiesRow.DataType = this.ObjectImage2String(obj_Control.ImageOff);
-            obj_PropertiesRow.Image = this.ObjectImage2ByteArray(obj_Control.ImageOff);
+            obj_PropertiesRow.DataType = ObjectImage2String(obj_Control.ImageOff);
+            obj_PropertiesRow.Image = ObjectImage2ByteArray(obj_Control.ImageOff);
 
             this.UpdateImagesPictureBoxes((Control)sender);
         }

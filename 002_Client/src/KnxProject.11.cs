@@ -6,12 +6,8 @@ namespace Client
     using System.Drawing.Printing;
     using System.Resources;
     using System.Windows.Forms;
-    using DAL;
     using MinoNex;
-    using ShuttersOld;
     using Silver.UI;
-    using Canguro;
-    using Silver.Communications;
 
 
     public partial class KnxProject : Form

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms.VisualStyles;
 using System.Windows.Forms;
-using Tools;
 using Microsoft.Win32;
 using MinoNex;
 
@@ -164,22 +163,22 @@ namespace Client
                                         if (Convert.ToInt32((string)row.Value) == 0)
                                         {
                                             if (control.GetType() == typeof(KnxDataSwitch_3007))
-                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Reverse, null);
+                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Decrease, null);
                                         }
                                         else
                                         {
                                             if (control.GetType() == typeof(KnxDataSwitch_3007))
-                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Direct, null);
+                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Increase, null);
                                         }
                                     }
                                     else if (control is KnxSetPoint)
                                     {
-                                        // For set points, 0 selects DirectValue and any other
-                                        // number selects Offset.
+                                        // For set points, 0 selects Decrease and any other
+                                        // number selects Increase.
                                         if (Convert.ToInt32((string)row.Value) == 0)
-                                            pi.SetValue(control, KnxDataUpDown.enumDirection.DirectValue, null);
+                                            pi.SetValue(control, KnxSetPoint.enumDirection.Decrease, null);
                                         else
-                                            pi.SetValue(control, KnxDataUpDown.enumDirection.Offset, null);
+                                            pi.SetValue(control, KnxSetPoint.enumDirection.Increase, null);
                                     }
                                     break;
 
@@ -485,20 +484,20 @@ namespace Client
                                             // Subclasses of KnxDataSwitch_3007 are left unchanged
                                             // by this row.
                                             if (control.GetType() == typeof(KnxDataSwitch_3007))
-                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Reverse, null);
+                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Decrease, null);
                                         }
                                         else
                                         {
                                             if (control.GetType() == typeof(KnxDataSwitch_3007))
-                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Direct, null);
+                                                pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Increase, null);
                                         }
                                     }
                                     else if (control is KnxSetPoint)
                                     {
                                         if (Convert.ToInt32((string)row.Value) == 0)
-                                            pi.SetValue(control, KnxDataUpDown.enumDirection.DirectValue, null);
+                                            pi.SetValue(control, KnxSetPoint.enumDirection.Decrease, null);
                                         else
-                                            pi.SetValue(control, KnxDataUpDown.enumDirection.Offset, null);
+                                            pi.SetValue(control, KnxSetPoint.enumDirection.Increase, null);
                                     }
                                     break;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
 using Client.Properties;
-using OpenDataLib;
 using MinoNex;
 using System.IO.Ports;
 

@@ -1,5 +1,4 @@
 using System;
-using KnxControls;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;

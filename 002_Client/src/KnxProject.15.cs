@@ -2,17 +2,16 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Radici;
 using System.Xml.Schema;
 using System.Diagnostics;
 using Microsoft.Win32;
 using MinoNex;
-using ToolBox;
 
 namespace Client
 {
 	public partial class KnxProject : System.Windows.Forms.Form
 	{
+#if false // duplicate of KnxControlType in KnxProject.2.Designer.cs, whose values match CreateDb's seeds; this copy stays out
 		// Base Data Point Type
 		enum KnxControlType
 		{
@@ -102,6 +101,7 @@ namespace Client
 			Home,
 			Undefined	// ControlType non definito
 		};
+#endif
 		/// <summary>
 		/// Maps a stored control name, with or without the "MinoNex." namespace prefix and
 		/// including older display names, to a fixed control kind. Matching is exact and

@@ -564,18 +564,18 @@ namespace Client
 				
 				switch (controlType)
         {	// Switch Action
-        	case ((int)KnxProject.KnxControlType.Setpoint) :
-        	case ((int)KnxProject.KnxControlType.Setpoint_14):
-        	case ((int)KnxProject.KnxControlType.INCDEC_INCREASE_TEMPERATURE) :
-        	case ((int)KnxProject.KnxControlType.INCDEC_DECREASE_TEMPERATURE) :
+        	case ((int)KnxProject.KnxControlType.KnxSetPoint) :
+        	case ((int)KnxProject.KnxControlType.KnxSetPoint_14):
+        	case ((int)KnxProject.KnxControlType.Inc_KnxSetPoint) :
+        	case ((int)KnxProject.KnxControlType.Dec_KnxSetPoint) :
         	{
         		string szTemperature = "";
         		switch (controlType)
         		{
-        			case ((int)KnxProject.KnxControlType.Setpoint) : szTemperature = "KnxSetPoint"; break;
-        			case ((int)KnxProject.KnxControlType.Setpoint_14) : szTemperature = "KnxSetPoint_14"; break;
-        			case ((int)KnxProject.KnxControlType.INCDEC_INCREASE_TEMPERATURE) : szTemperature = "Increase Temperature"; break;
-        			case ((int)KnxProject.KnxControlType.INCDEC_DECREASE_TEMPERATURE) : szTemperature = "Decrease Temperature"; break;
+        			case ((int)KnxProject.KnxControlType.KnxSetPoint) : szTemperature = "KnxSetPoint"; break;
+        			case ((int)KnxProject.KnxControlType.KnxSetPoint_14) : szTemperature = "KnxSetPoint_14"; break;
+        			case ((int)KnxProject.KnxControlType.Inc_KnxSetPoint) : szTemperature = "Increase Temperature"; break;
+        			case ((int)KnxProject.KnxControlType.Dec_KnxSetPoint) : szTemperature = "Decrease Temperature"; break;
         		}
         		
 						properties = GetDBLibraryPropertiesRow(controlID, "ImageOn");
@@ -601,18 +601,18 @@ namespace Client
 						break;
         	}
         	
-        	case ((int)KnxProject.KnxControlType.DATASWITCH_STANDARD) :
-        	case ((int)KnxProject.KnxControlType.DATASWITCH_COUNTER) :
-        	case ((int)KnxProject.KnxControlType.INCDEC_INCREASE) :
-        	case ((int)KnxProject.KnxControlType.INCDEC_DECREASE) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSwitch_3007) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSwitch_3008) :
+        	case ((int)KnxProject.KnxControlType.Increase) :
+        	case ((int)KnxProject.KnxControlType.Decrease) :
         	{
         		string szAppBuitin = "";
         		switch (controlType)
         		{
-        			case ((int)KnxProject.KnxControlType.DATASWITCH_STANDARD) : szAppBuitin = "KnxDataSwitch_3007"; break;
-        			case ((int)KnxProject.KnxControlType.DATASWITCH_COUNTER) : szAppBuitin = "KnxDataSwitch_3008"; break;
-        			case ((int)KnxProject.KnxControlType.INCDEC_INCREASE) : szAppBuitin = "Increase"; break;
-        			case ((int)KnxProject.KnxControlType.INCDEC_DECREASE) : szAppBuitin = "Decrease"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3007) : szAppBuitin = "KnxDataSwitch_3007"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3008) : szAppBuitin = "KnxDataSwitch_3008"; break;
+        			case ((int)KnxProject.KnxControlType.Increase) : szAppBuitin = "Increase"; break;
+        			case ((int)KnxProject.KnxControlType.Decrease) : szAppBuitin = "Decrease"; break;
         		}
 						// ImageOn = Tasto Premuto, ImageOff = Tasto non premuto
 						properties = GetDBLibraryPropertiesRow(controlID, "ImageOn");
@@ -639,7 +639,7 @@ namespace Client
 						break;
         	}
 
-        	case ((int)KnxProject.KnxControlType.DATASWITCH_ADVANCED) :
+        	case ((int)KnxProject.KnxControlType.KnxScenesSelect_5010) :
         	{// ImageOn = Tasto Premuto, ImageOff = Tasto non premuto
 						properties = GetDBLibraryPropertiesRow(controlID, "ImageOn");
 						if (properties != null)
@@ -663,28 +663,28 @@ namespace Client
 						break;
         	}
         	
-        	case ((int)KnxProject.KnxControlType.Switch) :
-        	case ((int)KnxProject.KnxControlType.BULB) :
-        	case ((int)KnxProject.KnxControlType.SOCKET) :
-        	case ((int)KnxProject.KnxControlType.SPOTLIGHT) :
-        	case ((int)KnxProject.KnxControlType.CHANDELIER) :
-        	case ((int)KnxProject.KnxControlType.SHUTTER_UP) :
-        	case ((int)KnxProject.KnxControlType.SHUTTER_DOWN) :
-        	case ((int)KnxProject.KnxControlType.S) :
-        	case ((int)KnxProject.KnxControlType.ALARM) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSwitch) :
+        	case ((int)KnxProject.KnxControlType.Bulb) :
+        	case ((int)KnxProject.KnxControlType.Socket) :
+        	case ((int)KnxProject.KnxControlType.Spot) :
+        	case ((int)KnxProject.KnxControlType.Chandelier) :
+        	case ((int)KnxProject.KnxControlType.ShutterUp) :
+        	case ((int)KnxProject.KnxControlType.ShutterDown) :
+        	case ((int)KnxProject.KnxControlType.Stop) :
+        	case ((int)KnxProject.KnxControlType.Alarm) :
         	{
 						string controlName = "";
 						switch (controlType)
 						{
-							case ((int)KnxProject.KnxControlType.Switch) : controlName = "Switch"; break;	// KnxSwitch
-							case ((int)KnxProject.KnxControlType.ALARM) : controlName = "Alarm"; break;
-							case ((int)KnxProject.KnxControlType.BULB) : controlName = "Bulb"; break;
-							case ((int)KnxProject.KnxControlType.SOCKET) : controlName = "Socket"; break;
-							case ((int)KnxProject.KnxControlType.SPOTLIGHT) : controlName = "Spot"; break;
-							case ((int)KnxProject.KnxControlType.CHANDELIER) : controlName = "Chandelier"; break;
-							case ((int)KnxProject.KnxControlType.SHUTTER_UP) : controlName = "Shutter Up"; break;
-							case ((int)KnxProject.KnxControlType.SHUTTER_DOWN) : controlName = "Shutter Down"; break;
-							case ((int)KnxProject.KnxControlType.S) : controlName = "S"; break;
+							case ((int)KnxProject.KnxControlType.KnxDataSwitch) : controlName = "Switch"; break;	// KnxSwitch
+							case ((int)KnxProject.KnxControlType.Alarm) : controlName = "Alarm"; break;
+							case ((int)KnxProject.KnxControlType.Bulb) : controlName = "Bulb"; break;
+							case ((int)KnxProject.KnxControlType.Socket) : controlName = "Socket"; break;
+							case ((int)KnxProject.KnxControlType.Spot) : controlName = "Spot"; break;
+							case ((int)KnxProject.KnxControlType.Chandelier) : controlName = "Chandelier"; break;
+							case ((int)KnxProject.KnxControlType.ShutterUp) : controlName = "Shutter Up"; break;
+							case ((int)KnxProject.KnxControlType.ShutterDown) : controlName = "Shutter Down"; break;
+							case ((int)KnxProject.KnxControlType.Stop) : controlName = "S"; break;
 						}
 						
 						properties = GetDBLibraryPropertiesRow(controlID, "ImageOn");
@@ -711,26 +711,26 @@ namespace Client
         	}
         	
         	// Those Controls Don't have images, just icons (both)
-        	case ((int)KnxProject.KnxControlType.LINK) :
-        	case ((int)KnxProject.KnxControlType.EXIT) :
-        	case ((int)KnxProject.KnxControlType.COMMAND) :
-        	case ((int)KnxProject.KnxControlType.ScenesSave) :
-        	case ((int)KnxProject.KnxControlType.SerialTX) :
-        	case ((int)KnxProject.KnxControlType.HOME) :
-        	case ((int)KnxProject.KnxControlType.INCDEC_SHIFT_LEFT) :
-        	case ((int)KnxProject.KnxControlType.INCDEC_SHIFT_RIGHT) :
+        	case ((int)KnxProject.KnxControlType.KnxLink) :
+        	case ((int)KnxProject.KnxControlType.KnxExit) :
+        	case ((int)KnxProject.KnxControlType.KnxCommand) :
+        	case ((int)KnxProject.KnxControlType.KnxScenesSave) :
+        	case ((int)KnxProject.KnxControlType.KnxSerialTransmit) :
+        	case ((int)KnxProject.KnxControlType.Home) :
+        	case ((int)KnxProject.KnxControlType.ShiftLeft) :
+        	case ((int)KnxProject.KnxControlType.ShiftRight) :
         	{
         		string controlName = "";
         		switch (controlType)
         		{
-        			case ((int)KnxProject.KnxControlType.LINK) : controlName = "Link"; break;
-							case ((int)KnxProject.KnxControlType.EXIT) : controlName = "Exit"; break;
-							case ((int)KnxProject.KnxControlType.COMMAND) : controlName = "Command"; break;
-							case ((int)KnxProject.KnxControlType.SerialTX) : controlName = "SerialTX"; break;
-							case ((int)KnxProject.KnxControlType.ScenesSave) : controlName = "ScenesSave"; break;
-							case ((int)KnxProject.KnxControlType.HOME) : controlName = "Home"; break;
-							case ((int)KnxProject.KnxControlType.INCDEC_SHIFT_LEFT) : controlName = "Shift Left"; break;
-        			case ((int)KnxProject.KnxControlType.INCDEC_SHIFT_RIGHT) : controlName = "Shift Right"; break;
+        			case ((int)KnxProject.KnxControlType.KnxLink) : controlName = "Link"; break;
+							case ((int)KnxProject.KnxControlType.KnxExit) : controlName = "Exit"; break;
+							case ((int)KnxProject.KnxControlType.KnxCommand) : controlName = "Command"; break;
+							case ((int)KnxProject.KnxControlType.KnxSerialTransmit) : controlName = "SerialTX"; break;
+							case ((int)KnxProject.KnxControlType.KnxScenesSave) : controlName = "ScenesSave"; break;
+							case ((int)KnxProject.KnxControlType.Home) : controlName = "Home"; break;
+							case ((int)KnxProject.KnxControlType.ShiftLeft) : controlName = "Shift Left"; break;
+        			case ((int)KnxProject.KnxControlType.ShiftRight) : controlName = "Shift Right"; break;
         		
         		}
         		// Both Images are based on the Icon
@@ -750,16 +750,16 @@ namespace Client
 						break;
         	}
         	
-        	case ((int)KnxProject.KnxControlType.SLIDE_SWITCHED_MEDIUM) :
-        	case ((int)KnxProject.KnxControlType.SLIDE_FAGE) :
-        	case ((int)KnxProject.KnxControlType.SLIDE_NORMAL) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSlider_5001) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSlider_5003) :
+        	case ((int)KnxProject.KnxControlType.KnxDataSlider_5004) :
         	{
         		string controlName = "";
         		switch (controlType)
         		{
-        			case ((int)KnxProject.KnxControlType.SLIDE_SWITCHED_MEDIUM) : controlName = "KnxDataSlider_5001"; break;
-        			case ((int)KnxProject.KnxControlType.SLIDE_FAGE) : controlName = "KnxDataSlider_5003"; break;
-							case ((int)KnxProject.KnxControlType.SLIDE_NORMAL) : controlName = "KnxDataSlider_5004"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSlider_5001) : controlName = "KnxDataSlider_5001"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSlider_5003) : controlName = "KnxDataSlider_5003"; break;
+							case ((int)KnxProject.KnxControlType.KnxDataSlider_5004) : controlName = "KnxDataSlider_5004"; break;
 							
 						}
 						

@@ -8,7 +8,6 @@ namespace Client
     using System.Windows.Forms;
     using Microsoft.Win32;
     using System.Globalization;
-    using ToolBox;
 
     public partial class KnxProject : System.Windows.Forms.Form
     {
@@ -153,6 +152,7 @@ namespace Client
 
         }
 
+#if false // duplicate of enumControlsAlignment in KnxProject.19.cs, the copy that stays in
         private enum enumControlsAlignment
         {
             HorizontalTop = 0,
@@ -168,6 +168,7 @@ namespace Client
             HorizontalFormAlign,
             VerticalFormAlign
         }
+#endif
 
     }
 

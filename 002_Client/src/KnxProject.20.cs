@@ -8,10 +8,6 @@ namespace Client {
     using System.Drawing.Printing;
     using System.IO;
     using System.Windows.Forms;
-    using ToolBox;
-    using ToolBox.Generics;
-    using ToolBox.TipoDiDato;
-    using ToolBox.Versioning;
 
     public partial class KnxProject : Form {
         private void ResetHorizontalDinstanceToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -24,7 +20,7 @@ namespace Client {
             // The path is saved only on OK, so Cancel keeps the previous folder.
             if (dlg.ShowDialog() == DialogResult.OK) {
                 SENTIERO_DIR_FILES = dlg.SelectedPath;
-                this.Save_ConfigData();
+                Save_ConfigData();
             }
             dlg.Dispose();
             dlg = null;
@@ -34,7 +30,7 @@ namespace Client {
             dlg.Description = "KnxImage Default Directory Selection";
             if (dlg.ShowDialog() == DialogResult.OK) {
                 SENTIERO_IMAGES_FILES = dlg.SelectedPath;
-                this.Save_ConfigData();
+                Save_ConfigData();
             }
             dlg.Dispose();
             dlg = null;

@@ -477,7 +477,7 @@ namespace Client
                 KnxDataSet.ControlsRow[] controlsWithCommObject = (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("CommObject Is Not Null");
                 foreach (KnxDataSet.ControlsRow pagecontrol in controlsWithCommObject)
                 {
-                    RTS_TabPage tabPage = tabControl1.Controls[knxDataSet.Pages.FindByPage(pagecontrol.Page).Name] as RTS_TabPage;
+                    RTS_TabPage tabPage = System.Linq.Enumerable.FirstOrDefault(tabControl1.Controls.Find(knxDataSet.Pages.FindByPage(pagecontrol.Page).Name, true)) as RTS_TabPage;
                     if (tabPage != null)
                     {
                         Control ctrl = tabPage.Controls[pagecontrol.Name];

@@ -2,16 +2,12 @@ using System.Management;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ToolBox.Bus;
 using System.Data.SqlServerCe;
 using MinoNex;
 using System.IO.Ports;
 using System.Data.SQLite;
 using System.Media;
 using System.Xml.Serialization;
-using ToolBox.Generals;
-using ToolBox.Databases;
-using ToolBox.Databases.Sends;
 
 namespace Client 
 {

@@ -8,8 +8,6 @@ using Microsoft.Win32.SafeHandles;
 using System.Security.AccessControl;
 using System.Resources;
 
-using MyComponents.Sounds;
-using MyComponents.Options;
 
 namespace Client
 {

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Management;
 
 using MinoNex;
-using matalyk;
 
 using MinoNex.CounterLib;
-using MinoNex.ProgressBarLib;
 
 namespace Client
 {

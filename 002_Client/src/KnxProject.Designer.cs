@@ -612,14 +612,14 @@ namespace Client
                 propertiesRow.DataType = "int";
                 knxDataSet.Properties.AddPropertiesRow(propertiesRow);
             }
-            int direction = 0; // eMoveStop
+            int direction = 0; // Decrease
             switch (knxSetPoint.Direction)
 			{
-                case MinoNex.KnxSetPoint.enumDirection.eMoveStop:
-                    direction = (int)MinoNex.KnxSetPoint.enumDirection.eMoveStop;
+                case MinoNex.KnxSetPoint.enumDirection.Decrease:
+                    direction = (int)MinoNex.KnxSetPoint.enumDirection.Decrease;
                     break;
-                case MinoNex.KnxSetPoint.enumDirection.eMoveDecrease:
-                    direction = (int)MinoNex.KnxSetPoint.enumDirection.eMoveDecrease;
+                case MinoNex.KnxSetPoint.enumDirection.Increase:
+                    direction = (int)MinoNex.KnxSetPoint.enumDirection.Increase;
                     break;
 			}
             propertiesRow.Value = direction.ToString();
@@ -676,14 +676,14 @@ namespace Client
 				propertiesRow.DataType = "int";
 				knxDataSet.Properties.AddPropertiesRow(propertiesRow);
 			}
-			int direction = 0; // eMoveStop
+			int direction = 0; // Decrease
 			switch (switchControl.Direction)
 			{
-				case MinoNex.KnxDataSwitch_3007.enumDirection.eMoveStop:
-					direction = (int)MinoNex.KnxDataSwitch_3007.enumDirection.eMoveStop;
+				case MinoNex.KnxDataSwitch_3007.enumDirection.Decrease:
+					direction = (int)MinoNex.KnxDataSwitch_3007.enumDirection.Decrease;
 					break;
-				case MinoNex.KnxDataSwitch_3007.enumDirection.eMoveDecrease:
-					direction = (int)MinoNex.KnxDataSwitch_3007.enumDirection.eMoveDecrease;
+				case MinoNex.KnxDataSwitch_3007.enumDirection.Increase:
+					direction = (int)MinoNex.KnxDataSwitch_3007.enumDirection.Increase;
 					break;
 			}
 			propertiesRow.Value = direction.ToString();

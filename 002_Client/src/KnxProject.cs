@@ -5,7 +5,6 @@ using System.Data;
 using System.Threading;
 using System.Management;
 using MinoNex;
-using Knx;
 using Client.Properties;
 using Silver.UI;
 
@@ -346,7 +345,7 @@ namespace Client
                     // right-clicked, which may differ from SourcePageCopy.
                     if (SourceControlCopy != null && SourcePageCopy != null)
                     {
-                        KnxDataSet.TabControlRow Tbc = GetControlsRow(SourceControlCopy);
+                        KnxDataSet.ControlsRow Tbc = GetControlsRow(SourceControlCopy);
                         ((ContextMenuStrip)sender).Hide();
                         // The copy stays inside the project data set (false) at the point where
                         // the menu was opened.
@@ -433,7 +432,7 @@ namespace Client
                             {
                                 // The image sampled is the one not shown while On: ImageOff when
                                 // the switch is on, ImageOn otherwise.
-                                if (((KnxDataSwitch)PropertyGrid1.SelectedObject).Value == KnxDataSwitch.OnOff.SW_On)
+                                if (((KnxDataSwitch)PropertyGrid1.SelectedObject).Value == KnxDataSwitch.OnOff.On)
                                 {
                                     if (((KnxDataSwitch)PropertyGrid1.SelectedObject).ImageOff is Icon)
                                         PasteColor = ((Icon)((KnxDataSwitch)PropertyGrid1.SelectedObject).ImageOff).ToBitmap().GetPixel(

@@ -1202,6 +1202,16 @@ namespace Client.Properties {
         /// <summary>
         ///   Cerca una risorsa localizzata di tipo System.Drawing.Icon.
         /// </summary>
+        internal static System.Drawing.Icon TermostatoOakley {
+            get {
+                object obj = ResourceManager.GetObject("TermostatoOakley", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Cerca una risorsa localizzata di tipo System.Drawing.Icon.
+        /// </summary>
         internal static System.Drawing.Icon TermostatoTaldario {
             get {
                 object obj = ResourceManager.GetObject("TermostatoTaldario", resourceCulture);
