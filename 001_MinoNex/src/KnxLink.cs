@@ -340,6 +340,7 @@ namespace MinoNex
             set
             {
                 base.BorderStyle = value;
+                SetSize();
                 Invalidate();
                 if (borderStyleChangedEventHandlerDelegate != null)
                     borderStyleChangedEventHandlerDelegate(this, null);
@@ -425,6 +426,7 @@ namespace MinoNex
             else
                 s = new Size(Math.Max(ic.Width, tx.Width), ic.Height + tx.Height);
 
+            s += base.Size - ClientSize;    // room for the BorderStyle frame
             if (base.Size != s)
                 base.Size = s;
             return true;

@@ -96,6 +96,7 @@ namespace System.Data.SqlServerCe
                 m_ConnectionString = value ?? "";
                 SQLiteConnectionStringBuilder b = new SQLiteConnectionStringBuilder();
                 b.DataSource = SqlCeException.DataSourceOf(m_ConnectionString);
+                b.FailIfMissing = true;
                 Inner.ConnectionString = b.ConnectionString;
             }
         }
