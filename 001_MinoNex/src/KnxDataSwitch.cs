@@ -2018,8 +2018,7 @@ namespace MinoNex
                         catch { };
                     }
                     SoundForm sf = new SoundForm( o );
-                    sf.ShowDialog();
-                    return sf.WaveFilename;
+                    return sf.ShowDialog() == DialogResult.OK ? sf.WaveFilename : value;
                 }
                 else return value; //Keep current
             }

@@ -270,7 +270,7 @@ namespace Client
                                     pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), (string)row.Value), null);
                                     break;
                                 case "HorizontalAlign":
-                                    pi.SetValue(control, (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), (string)row.Value), null);
                                     break;
                                 case "ButtonBorderStyle":
                                     pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), (string)row.Value), null);
@@ -591,7 +591,7 @@ namespace Client
                                     pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), (string)row.Value), null);
                                     break;
                                 case "HorizontalAlign":
-                                    pi.SetValue(control, (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), (string)row.Value), null);
                                     break;
                                 case "ButtonBorderStyle":
                                     pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), (string)row.Value), null);
