@@ -783,6 +783,8 @@ namespace Client
             // имена объектов естественно имеют русские слова, знаки и апострофы. апостроф в процедуре интерпратируется
             // как конец строки. поэтому если есть апостроф, чтобы sql не упал, меняем его на двойной апостроф.
 
+            if (Name == null)
+                return null;
             Name = Name.Replace("'", "''");
 
             KnxDataSet.CommObjectsRow[] tempArray = (KnxDataSet.CommObjectsRow[])knxDataSet.CommObjects.Select("Name = '" + Name + "'");

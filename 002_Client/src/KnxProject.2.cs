@@ -127,12 +127,12 @@ namespace Client
                 comboBox_PropertyGrid.Refresh();
             }
 
-            // The database row is deleted before the control leaves the page, so GetControlsRow is
-            // still given a control that is on the selected page.
-            GetControlsRow(control).Delete();
-
+            // The control leaves the page before its database row is deleted, so handlers raised by
+            // the removal (VisibleChanged) still find the row.
             RTS_TabPage page = (RTS_TabPage)tabControl1.SelectedTab.Controls[0];
             page.Controls.Remove(control);
+
+            GetControlsRow(control).Delete();
 
         }
         #endregion

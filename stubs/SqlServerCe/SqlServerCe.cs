@@ -96,7 +96,6 @@ namespace System.Data.SqlServerCe
                 m_ConnectionString = value ?? "";
                 SQLiteConnectionStringBuilder b = new SQLiteConnectionStringBuilder();
                 b.DataSource = SqlCeException.DataSourceOf(m_ConnectionString);
-                b.FailIfMissing = true;
                 Inner.ConnectionString = b.ConnectionString;
             }
         }
@@ -108,6 +107,8 @@ namespace System.Data.SqlServerCe
 
         public override void Open()
         {
+            if (!File.Exists(DataSource))
+                throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + DataSource + " ]");
             SqlCeException.Wrap(() => { Inner.Open(); return 0; });
         }
 
