@@ -64,6 +64,26 @@ namespace Tests
         }
 
         [Fact]
+        public void EveryControlTypeCanBePlacedDrawnAndEditedInTheGrid()
+        {
+            using (Window w = new Window())
+            {
+                RTS_TabPage page = w.AddPage();
+                foreach (KnxDataSet.ControlTypesRow type in w.Data.ControlTypes.Select().Cast<KnxDataSet.ControlTypesRow>().ToList())
+                {
+                    Control c = (Control)Priv.Call(w.Form, "AddNewControl", page, (KnxProject.KnxControlType)type.ControlType, new Point(5, 5));
+                    Assert.True(w.Row(c) != null, type.Name);
+                    using (Bitmap bmp = new Bitmap(Math.Max(1, c.Width), Math.Max(1, c.Height)))
+                        c.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                    w.Grid.SelectedObject = c;
+                    Assert.True(w.Grid.SelectedGridItem != null, type.Name);
+                    page.Controls.Remove(c);
+                }
+                Assert.Equal(w.Data.ControlTypes.Count, w.Data.Controls.Count);
+            }
+        }
+
+        [Fact]
         public void PropertyEditsLandInTheirRows()
         {
             using (Window w = new Window())

@@ -292,40 +292,10 @@ namespace System.Data.SqlServerCe
             Value = value;
         }
 
-        public SqlCeParameter(string parameterName, SqlDbType dbType)
-        {
-            ParameterName = parameterName;
-            SqlDbType = dbType;
-        }
-
         public SqlCeParameter(string parameterName, DbType dbType)
         {
             ParameterName = parameterName;
             DbType = dbType;
-        }
-
-        public SqlCeParameter(string parameterName, SqlDbType dbType, int size, string sourceColumn)
-            : this(parameterName, dbType)
-        {
-            Size = size;
-            SourceColumn = sourceColumn;
-        }
-
-        private static readonly SqlDbType[] s_SqlTypes = { SqlDbType.Int, SqlDbType.BigInt, SqlDbType.SmallInt, SqlDbType.TinyInt, SqlDbType.Bit, SqlDbType.DateTime, SqlDbType.Image, SqlDbType.VarBinary, SqlDbType.Float, SqlDbType.Real, SqlDbType.Decimal, SqlDbType.UniqueIdentifier, SqlDbType.NVarChar };
-        private static readonly DbType[] s_DbTypes = { DbType.Int32, DbType.Int64, DbType.Int16, DbType.Byte, DbType.Boolean, DbType.DateTime, DbType.Binary, DbType.Binary, DbType.Double, DbType.Single, DbType.Decimal, DbType.Guid, DbType.String };
-
-        public SqlDbType SqlDbType
-        {
-            get
-            {
-                int i = Array.IndexOf(s_DbTypes, m_DbType);
-                return i < 0 ? SqlDbType.NVarChar : s_SqlTypes[i];
-            }
-            set
-            {
-                int i = Array.IndexOf(s_SqlTypes, value);
-                m_DbType = i < 0 ? DbType.String : s_DbTypes[i];
-            }
         }
 
         public override DbType DbType { get { return m_DbType; } set { m_DbType = value; } }
@@ -352,11 +322,6 @@ namespace System.Data.SqlServerCe
         {
             m_List.Add(value);
             return value;
-        }
-
-        public SqlCeParameter Add(string parameterName, SqlDbType type)
-        {
-            return Add(new SqlCeParameter(parameterName, type));
         }
 
         public SqlCeParameter AddWithValue(string parameterName, object value)
