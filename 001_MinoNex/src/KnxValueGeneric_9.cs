@@ -127,10 +127,12 @@ namespace MinoNex
             }
 
             // Scaling affects only the displayed text; Value keeps the unscaled number.
+            // With the sign shown in front, the number is written without its own minus.
+            double shown = m_SignEnabled ? Math.Abs(m_Value) : m_Value;
             if (m_KScale)
-                return MaskEnabled + (m_Value * 1000).ToString("0.0") + BlankSpace + this.m_ValueLabel;
+                return MaskEnabled + (shown * 1000).ToString("0.0") + BlankSpace + this.m_ValueLabel;
             else
-                return MaskEnabled + (m_Value).ToString("0.0") + BlankSpace + this.m_ValueLabel;
+                return MaskEnabled + (shown).ToString("0.0") + BlankSpace + this.m_ValueLabel;
 
 
         }
