@@ -527,9 +527,10 @@ namespace Client
 
 		private void DrawRubberBand(Graphics g, Rectangle r, int R2_Param)
 		{
+			IntPtr hDC = IntPtr.Zero;
 			try
 			{
-				IntPtr hDC = g.GetHdc();
+				hDC = g.GetHdc();
 				int iOld = SetROP2(hDC, R2_Param);
 				Rectangle(hDC, r.Left, r.Top, r.Right, r.Bottom);
 				SetROP2(hDC, iOld);
@@ -537,6 +538,8 @@ namespace Client
 			}
 			catch
 			{
+				// Without gdi32 (Mono) the DC must still be released, or disposing g throws.
+				if (hDC != IntPtr.Zero) g.ReleaseHdc(hDC);
 			}
 		}
 

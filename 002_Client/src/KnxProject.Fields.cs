@@ -101,7 +101,19 @@ namespace Client
         private System.Drawing.Size CurrentPageSize
         {
             get { return currentPageSize; }
-            set { currentPageSize = value; }
+            set
+            {
+                // Every page takes the size, and it is stored in DbProperties "Size".
+                currentPageSize = value;
+                foreach (System.Windows.Forms.TabPage tabPage in tabControl1.TabPages)
+                {
+                    tabPage.Controls[0].Size = value;
+                    tabPage.AutoScrollMinSize = value;
+                }
+                KnxDataSet.DbPropertiesRow row = GetDbPropertiesRow("Size");
+                if (row == null || row.Value != value.ToString())
+                    tabControl1_SizeChanged(tabControl1, System.EventArgs.Empty);
+            }
         }
         private bool m_IsIPhoneType = false;
         private bool TemporaryStopControlRefresh = false;
@@ -152,6 +164,7 @@ namespace Client
 
         public KnxProject()
         {
+            LoadCultureInfoResource();
             InitializeComponent();
             splitContainer1.SplitterDistance = 200;
             splitContainer2.SplitterDistance = System.Math.Max(100, splitContainer2.Width - 260);
@@ -183,6 +196,7 @@ namespace Client
             contextMenu_CopyControl.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(CM_ItemClicked);
 
             Text = KnxProjectTitle;
+            ReloadFormElement(this, toolTip1);
             LoadToolBox();
             OpenLibraryDBDataSet();
         }

@@ -639,8 +639,9 @@ namespace Client
             }
             catch { }
 
-            SENTIERO_DIR_FILES = Application.StartupPath + "\\KnxFiles";
-            SENTIERO_IMAGES_FILES = Application.StartupPath + "\\KnxImages";
+            // Defaults only: folders read by Load_ConfigData at the start are kept.
+            if (SENTIERO_DIR_FILES == "") SENTIERO_DIR_FILES = Application.StartupPath + "\\KnxFiles";
+            if (SENTIERO_IMAGES_FILES == "") SENTIERO_IMAGES_FILES = Application.StartupPath + "\\KnxImages";
 
             bool NeedPassword = false;
             // If password length is 12 can be correct obtained, otherwise check what is the correct length
