@@ -401,13 +401,13 @@ namespace Client
 						    	break;
 				}
 			}
+			// clear the pages (first, while their controls still have their rows)
+			tabControl1.Controls.Clear();
 			// Update datagridview
 			knxDataSet.Clear();
 			// Called with null sender and args to rerun the form's load-time initialisation on the
 			// now empty dataset.
 			KnxProject_Load(null, null);
-			// clear the pages
-			tabControl1.Controls.Clear();
 			// project.dbname e project.created a null
 			DbName = "";
 			// With DbName empty, the next SaveProject call will ask for a file name again.

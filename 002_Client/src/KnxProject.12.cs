@@ -534,11 +534,11 @@ namespace Client
                                     break;
                                 case "OnOff":
                                     // Unlike the single-dataset version, this accepts
-                                    // KnxDataSwitch subclasses as well.
+                                    // KnxDataSwitch subclasses as well. "True" is stored for On.
                                     if (control is KnxDataSwitch)
                                     {
                                         KnxDataSwitch knxSw = (KnxDataSwitch)control;
-                                        knxSw.Value = bool.Parse((string)row.Value) ? KnxDataSwitch.OnOff.Off : KnxDataSwitch.OnOff.On;
+                                        knxSw.Value = bool.Parse((string)row.Value) ? KnxDataSwitch.OnOff.On : KnxDataSwitch.OnOff.Off;
                                     }
                                     break;
                                 case "CounterNumbersTheme":

@@ -1118,13 +1118,14 @@ namespace Client
         }
 
         /// <summary>
-        /// Saves label visibility as "True" or "False". This fires on every Visible change,
-        /// including ones caused by the parent being shown or hidden, and each one throws if the
-        /// label is not in the dataset.
+        /// Saves label visibility as "True" or "False". This fires on every Visible change, and
+        /// each one throws if the label is not in the dataset. A change seen while the page is
+        /// hidden (a label loaded onto a page not shown) is not the label's own and is skipped.
         /// </summary>
         void knxLabel_VisibleChanged(object sender, EventArgs e)
         {
             KnxLabel knx = (KnxLabel)sender;
+            if (knx.Parent != null && !knx.Parent.Visible) return;
 
             // Recupero dal db il record relativo al controllo
             KnxDataSet.ControlsRow _KnxControlsRow = GetControlsRow(knx);

@@ -166,8 +166,8 @@ namespace Client
                                                 true,
                                                 GetControlsRow(SourceControlCopy).Control + KnxLibraryNewControlsDisplacementId);
                                         }
-                                        // Per ora solo Key2ndFunction
-                                        else if (SourceControlCopy.GetType() == typeof(Key2ndFunction))
+                                        // Key2ndFunction, AudioSetting, PhotoContainer, KeyRecorder, other switches
+                                        else
                                         {
                                             // Add TBC
                                             if (SourceControlCopy.GetType() == typeof(Key2ndFunction))

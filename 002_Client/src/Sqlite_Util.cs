@@ -30,6 +30,8 @@ namespace Client
             {
 
                 knxDataSet.Clear();
+                // As the .sdf open does: constraints off while filling, since Logs is filled before GroupAddresses.
+                knxDataSet.EnforceConstraints = false;
 
                 // The path is wrapped in double quotes so that a file name containing spaces or
                 // semicolons stays one Data Source value.
@@ -316,13 +318,14 @@ namespace Client
                     try
                     {
                         writer = new System.IO.BinaryWriter(stream);
+                        byte[] knx = Properties.Resources.Knx;
 
                         for (int i = 0;
-                            i < Properties.Resources.Knx.Length; i++)
+                            i < knx.Length; i++)
                         {
                             // Writes the resource one byte at a time. The result is the same byte
                             // sequence as the resource.
-                            writer.Write(Properties.Resources.Knx[i]);
+                            writer.Write(knx[i]);
                         }
 
                         writer.Flush();
