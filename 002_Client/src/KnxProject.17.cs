@@ -224,13 +224,13 @@ namespace Client
 		
 		/// <summary>
 		/// Marks every row as deleted, ignoring any error. Rows that were only added are removed
-		/// from the collection while it is being enumerated, which ends the loop at that point.
+		/// outright, so the loop goes over a copy of the rows.
 		/// </summary>
 		private static void DeleteDataTableRows(DataTable dataTable)
 		{
 			try
 			{
-				foreach (DataRow r in dataTable.Rows) {
+				foreach (DataRow r in dataTable.Select()) {
 					try {
 						r.Delete();
 					} catch (Exception e) {
