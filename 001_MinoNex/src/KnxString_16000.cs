@@ -79,47 +79,16 @@ namespace MinoNex
         /// Drop-down of the dataTable rows with DatapointType 16; returns the picked row's Name on
         /// Return or double-click, otherwise the old value.
         /// </summary>
-        public class CommObjectSelector : UITypeEditor
+        public class CommObjectSelector : NameListSelector
         {
-            private string S;
-            private bool Assigned = false;
-            IWindowsFormsEditorService EditorService = null;
-
-            public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+            protected override DataTable TableOf(object instance)
             {
-                return UITypeEditorEditStyle.DropDown;
+                return ((KnxString_16000)instance).dataTable;
             }
 
-            public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+            protected override string Filter
             {
-                EditorService = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
-                if (EditorService == null)
-                    return value;
-                ListBox lb = new ListBox();
-                lb.DataSource = new DataView(((KnxString_16000)context.Instance).dataTable, "DatapointType=16", "", DataViewRowState.CurrentRows);
-                lb.DisplayMember = "Name";
-                Assigned = false;
-                lb.ClearSelected();
-                lb.SelectionMode = SelectionMode.One;
-                lb.DoubleClick += new EventHandler(listBox_DoubleClick);
-                lb.PreviewKeyDown += new PreviewKeyDownEventHandler(listBox_PreviewKeyDown);
-                EditorService.DropDownControl(lb);
-                lb.DoubleClick -= new EventHandler(listBox_DoubleClick);
-                lb.PreviewKeyDown -= new PreviewKeyDownEventHandler(listBox_PreviewKeyDown);
-                return Assigned ? S : value;
-            }
-
-            private void listBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
-            {
-                if (e.KeyCode == Keys.Return)
-                    listBox_DoubleClick(sender, null);
-            }
-
-            private void listBox_DoubleClick(object sender, EventArgs e)
-            {
-                S = ((ListBox)sender).Text;
-                Assigned = true;
-                EditorService.CloseDropDown();
+                get { return "DatapointType=16"; }
             }
         }
     }
