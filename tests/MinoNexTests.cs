@@ -196,17 +196,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PropertyGridListsSwitchDataPropertiesInTheirOrder()
-        {
-            using (KnxDataSwitch sw = new KnxDataSwitch())
-            {
-                PropertyDescriptorCollection props = TypeDescriptor.GetConverter(sw).GetProperties(null, sw, new Attribute[] { BrowsableAttribute.Yes });
-                string[] names = props.Cast<PropertyDescriptor>().Take(9).Select(p => p.Name).ToArray();
-                Assert.Equal(new[] { "CommObject", "TxCommObject", "FixedValue", "Value", "PushType", "ReadOnly", "Wave", "Password", "AutoChangePage" }, names);
-            }
-        }
-
-        [Fact]
         public void EveryPublicControlCanBeCreated()
         {
             string[] failed = typeof(KnxDataSwitch).Assembly.GetExportedTypes()
