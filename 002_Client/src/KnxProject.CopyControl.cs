@@ -23,24 +23,17 @@ namespace Client
             if (e.Data.GetDataPresent(typeof(Silver.UI.ToolBoxItem)))
             {
                 Silver.UI.ToolBoxItem item = (Silver.UI.ToolBoxItem)e.Data.GetData(typeof(Silver.UI.ToolBoxItem));
-                if (item.Tag >= KnxLibraryNewControlsDisplacementId)
+                if (item.Tag >= 0)
                 {
-                    KnxDataSet.ControlsRow row = GetControlsRow(item.Tag - KnxLibraryNewControlsDisplacementId);
+                    bool savedThisSession = item.Tag >= KnxLibraryNewControlsDisplacementId;
+                    KnxDataSet source = savedThisSession ? knxDataSet : knxLibraryDataSet;
+                    KnxDataSet.ControlsRow row = (source == null) ? null
+                        : GetControlsRow_MultiDataset(source, savedThisSession ? item.Tag - KnxLibraryNewControlsDisplacementId : item.Tag);
                     if (row != null)
                     {
-                        Control source = newKnxControl((KnxControlType)row.ControlType);
-                        source.Name = row.Name;
-                        CopyControl(knxDataSet, knxDataSet, page, source, location, false);
-                    }
-                }
-                else if (item.Tag >= 0)
-                {
-                    KnxDataSet.ControlsRow row = (knxLibraryDataSet == null) ? null : GetControlsRow_MultiDataset(knxLibraryDataSet, item.Tag);
-                    if (row != null)
-                    {
-                        Control source = newKnxControl((KnxControlType)row.ControlType);
-                        source.Name = row.Name;
-                        CopyControl(knxLibraryDataSet, knxDataSet, page, source, location, false);
+                        Control sourceControl = newKnxControl((KnxControlType)row.ControlType);
+                        sourceControl.Name = row.Name;
+                        CopyControl(source, knxDataSet, page, sourceControl, location, false);
                     }
                 }
                 else
