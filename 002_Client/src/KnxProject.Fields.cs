@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace Client
 {
     public partial class KnxProject
@@ -171,8 +174,8 @@ namespace Client
             splitContainer2.Panel2.Padding = new System.Windows.Forms.Padding(0, 60, 0, 0);
 
             KnxControType2ToolBox = new int[(int)KnxControlType.KnxControTypesCount];
-            KnxControType2ImagesLists = new int[System.Math.Max(System.Linq.Enumerable.Max(System.Linq.Enumerable.Cast<int>(System.Enum.GetValues(typeof(KnxCommElementType)))),
-                                                                 System.Linq.Enumerable.Max(System.Linq.Enumerable.Cast<int>(System.Enum.GetValues(typeof(KnxObject.eControlType))))) + 1];
+            KnxControType2ImagesLists = new int[System.Math.Max(Enum.GetValues(typeof(KnxCommElementType)).Cast<int>().Max(),
+                                                                 Enum.GetValues(typeof(KnxObject.eControlType)).Cast<int>().Max()) + 1];
             UndoCollection = new System.Collections.ArrayList();
             RedoCollection = new System.Collections.ArrayList();
             ControlsInRectCollection = new System.Collections.ArrayList();
