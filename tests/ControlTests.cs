@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,6 +78,11 @@ namespace Tests
                         c.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
                     w.Grid.SelectedObject = c;
                     Assert.True(w.Grid.SelectedGridItem != null, type.Name);
+                    // A control with its own descriptor (dimmers, PhotoContainer) shows only what it keeps.
+                    GridItem root = w.Grid.SelectedGridItem;
+                    while (root.Parent != null) root = root.Parent;
+                    if (c is ICustomTypeDescriptor)
+                        Assert.DoesNotContain("Anchor", root.GridItems.Cast<GridItem>().SelectMany(g => g.GridItems.Cast<GridItem>()).Select(g => g.Label));
                     page.Controls.Remove(c);
                 }
                 Assert.Equal(w.Data.ControlTypes.Count, w.Data.Controls.Count);

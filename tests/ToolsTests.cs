@@ -84,6 +84,10 @@ namespace Tests
         {
             using (Window w = new Window())
             {
+                // With no page open, V- V+ H- H+ V0 H0 do nothing.
+                foreach (string h in new[] { "VDecr", "VIncr", "HDecr", "HIncr", "ResetVerticalDinstance", "ResetHorizontalDinstance" })
+                    w.Click(h + "ToolStripMenuItem_Click");
+
                 RTS_TabPage page = w.AddPage();
                 Control[] c = Three(w, page, new Point(250, 40), new Point(50, 40), new Point(150, 40));
                 Func<int[]> gaps = () => new[] { c[2].Left - c[1].Left, c[0].Left - c[2].Left };
@@ -108,6 +112,12 @@ namespace Tests
         {
             using (Window w = new Window())
             {
+                // With no page open, Select and Paste Page says so in a message.
+                using (Dialogs d = new Dialogs(Dialogs.Button(DialogResult.OK)))
+                {
+                    w.Click("selectAndPastePageToolStripMenuItem1_Click");
+                    Assert.Single(d.Seen);
+                }
                 RTS_TabPage page0 = w.AddPage();
                 Control sw = w.Drop(page0, w.Item("Switch"), 70, 80);
                 w.Drop(page0, w.Item("Switch"), 200, 80);
@@ -197,6 +207,17 @@ namespace Tests
             }
         }
 
+        /// <summary>Opens a switch's ImageOn picker as the grid does; gives what its file dialog shows.</summary>
+        static string ImagePicker(Window w)
+        {
+            Control sw = w.Drop(w.AddPage(), w.Item("Switch"), 50, 50);
+            PropertyDescriptor image = TypeDescriptor.GetProperties(sw)["ImageOn"];
+            Dialogs d;
+            using (d = new Dialogs())
+                ((UITypeEditor)image.GetEditor(typeof(UITypeEditor))).EditValue(null, new EditorHost(), image.GetValue(sw));
+            return d.Seen[0];
+        }
+
         [Fact]
         public void DefaultFoldersSurviveARestart()
         {
@@ -212,10 +233,11 @@ namespace Tests
                 Assert.True((bool)Priv.Call(typeof(KnxProject), "Save_ConfigData"));
                 KnxProject.SENTIERO_DIR_FILES = KnxProject.SENTIERO_IMAGES_FILES = "";
 
-                using (new Window())
+                using (Window w = new Window())
                 {
                     Assert.Equal(files, KnxProject.SENTIERO_DIR_FILES);
                     Assert.Equal(images, KnxProject.SENTIERO_IMAGES_FILES);
+                    Assert.Contains(Path.GetFileName(images), ImagePicker(w));
                 }
 
                 // A saved folder that no longer exists is not taken back.
@@ -224,6 +246,10 @@ namespace Tests
                 Priv.Call(typeof(KnxProject), "Load_ConfigData");
                 Assert.Equal(files, KnxProject.SENTIERO_DIR_FILES);
                 Assert.Equal("", KnxProject.SENTIERO_IMAGES_FILES);
+                using (Window w = new Window())
+                {
+                    Assert.Contains("KnxImages", ImagePicker(w));
+                }
             }
             finally
             {

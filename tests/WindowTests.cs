@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Client;
@@ -9,7 +11,7 @@ namespace Tests
     public class WindowTests
     {
         [Fact]
-        public void MainOpensTheWindowWithMenusAndToolbox()
+        public void MainOpensTheWindowOrStopsAtARefusedLicence()
         {
             string[] menus = null, fileItems = null, tabs = null;
             int items = 0;
@@ -35,6 +37,30 @@ namespace Tests
             Assert.Equal(new[] { "Open", "Save", "Save As", "Close", "Open DB Library", "Default Folder for Files", "Default Folder for Images", "Exit" }, fileItems);
             Assert.Equal(new[] { "Datatype 1", "Datatype 3", "Datatype 5", "Datatype 9", "Not Konnex" }, tabs);
             Assert.Equal(30, items);
+
+            // A stored 12-character password that fails the check brings the prompt; Cancel, or a
+            // wrong password and its message, stop the program: Main returns without an exception.
+            string cfg = Path.Combine(Application.StartupPath, "SENTIEROCFG.BIN");
+            byte[] saved = File.Exists(cfg) ? File.ReadAllBytes(cfg) : null;
+            try
+            {
+                Priv.Set(typeof(KnxProject), "m_ApplicationPassword", "ZZZZZZZZZZZZ");
+                Priv.Call(typeof(KnxProject), "Save_ConfigData");
+                foreach (Action<Form>[] answers in new[] { new[] { Dialogs.Button(DialogResult.Cancel) },
+                    new[] { Dialogs.Type("ZZZZZZZZZZZZ"), Dialogs.Button(DialogResult.OK) } })
+                {
+                    using (Dialogs d = new Dialogs(answers))
+                    {
+                        Priv.Call(typeof(KnxProject), "Main");
+                        Assert.Equal(answers.Length, d.Seen.Count);
+                    }
+                }
+            }
+            finally
+            {
+                if (saved != null) File.WriteAllBytes(cfg, saved); else File.Delete(cfg);
+                Priv.Set(typeof(KnxProject), "m_ApplicationPassword", "");
+            }
         }
 
         [Fact]

@@ -1228,17 +1228,17 @@ namespace MinoNex
                     openFileDialog1.Filter = MinoNex.Properties.Resources.ImageSelector;
                     openFileDialog1.FilterIndex = 1;
                     openFileDialog1.RestoreDirectory = true;	   
-                    if (!System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES))
+                    if (!System.IO.Directory.Exists(PhotoContainer.SENTIERO_IMAGES_FILES))
                     {
-                        System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES);
+                        System.IO.Directory.CreateDirectory(PhotoContainer.SENTIERO_IMAGES_FILES);
                     }
                     // Once the folder exists, the dialog opens there and does not go back to the
                     // last directory used.
-                    openFileDialog1.RestoreDirectory = !System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES);
+                    openFileDialog1.RestoreDirectory = !System.IO.Directory.Exists(PhotoContainer.SENTIERO_IMAGES_FILES);
                     if (!openFileDialog1.RestoreDirectory)
                     {
                         openFileDialog1.RestoreDirectory = false;
-                        openFileDialog1.InitialDirectory = System.Windows.Forms.Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES;
+                        openFileDialog1.InitialDirectory = PhotoContainer.SENTIERO_IMAGES_FILES;
                     }
                     
                     openFileDialog1.ShowDialog();

@@ -2051,17 +2051,17 @@ namespace MinoNex
                     fileDlg.FilterIndex = 1;
                     fileDlg.RestoreDirectory = true;
 
-                    // The image folder under the startup path is created first, so the test below
+                    // The image folder is created first, so the test below
                     // normally finds it and the dialog opens there.
-                    if( !Directory.Exists( Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES ) )
+                    if( !Directory.Exists( PhotoContainer.SENTIERO_IMAGES_FILES ) )
                     {
-                        Directory.CreateDirectory( Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES );
+                        Directory.CreateDirectory( PhotoContainer.SENTIERO_IMAGES_FILES );
                     }
-                    fileDlg.RestoreDirectory = !Directory.Exists( Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES );
+                    fileDlg.RestoreDirectory = !Directory.Exists( PhotoContainer.SENTIERO_IMAGES_FILES );
                     if( fileDlg.RestoreDirectory == false )
                     {
                         fileDlg.RestoreDirectory = false;
-                        fileDlg.InitialDirectory = Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES;
+                        fileDlg.InitialDirectory = PhotoContainer.SENTIERO_IMAGES_FILES;
                     }
 
                     DialogResult res;

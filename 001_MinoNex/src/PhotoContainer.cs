@@ -12,9 +12,10 @@ namespace MinoNex
 	public class PhotoContainer : System.Windows.Forms.UserControl, ICustomTypeDescriptor
 	{
 		/// <summary>
-		/// Appended straight to Application.StartupPath, so the leading backslash is needed.
+		/// The folder the image pickers open: KnxImages beside the program, or the default folder
+		/// for images that the designer sets.
 		/// </summary>
-		public static string SENTIERO_IMAGES_FILES = @"\KnxImages";
+		public static string SENTIERO_IMAGES_FILES = Application.StartupPath + @"\KnxImages";
 
 		private const int PBX_Displacement = 2;
 
@@ -429,16 +430,16 @@ namespace MinoNex
 					ofd.FilterIndex = 1; 
 					ofd.RestoreDirectory = true; 
 
-					// The folder is created beside the executable so the dialog can open in it.
-					if(!Directory.Exists(Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES))
+					// The image folder is created first so the dialog can open in it.
+					if(!Directory.Exists(PhotoContainer.SENTIERO_IMAGES_FILES))
 					{
-						Directory.CreateDirectory(Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES);
+						Directory.CreateDirectory(PhotoContainer.SENTIERO_IMAGES_FILES);
 					}
-					ofd.RestoreDirectory = Directory.Exists(Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES) ? false : true; 
+					ofd.RestoreDirectory = Directory.Exists(PhotoContainer.SENTIERO_IMAGES_FILES) ? false : true; 
 					if(!ofd.RestoreDirectory) 
 					{ 
 						ofd.RestoreDirectory = false; 
-						ofd.InitialDirectory = Application.StartupPath + PhotoContainer.SENTIERO_IMAGES_FILES; 
+						ofd.InitialDirectory = PhotoContainer.SENTIERO_IMAGES_FILES; 
 					} 
 					DialogResult result = ofd.ShowDialog();
 					// Confirming the cancel returns null, which clears the image. Declining keeps

@@ -603,7 +603,7 @@ namespace Client
 
 		void PastePageFromDB()
 		{
-			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab.Controls[0];
+			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab?.Controls[0];
 
 			// controlli
 			//
@@ -864,7 +864,7 @@ namespace Client
 		{
 			Control nCtrl;
 			int nOccurence = 0;
-			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab.Controls[0];
+			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab?.Controls[0];
 			if (rtsPageTab == null) return;
 
 			for (int i = 0; i < rtsPageTab.Controls.Count; i++)
@@ -969,7 +969,7 @@ namespace Client
 		{
 			Control nCtrl;
 			int nOccurence = 0;
-			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab.Controls[0];
+			RTS_TabPage rtsPageTab = (RTS_TabPage)this.tabControl1.SelectedTab?.Controls[0];
 			if (rtsPageTab == null) return;
 
 			for (int i = 0; i < rtsPageTab.Controls.Count; i++)

@@ -30,6 +30,7 @@ namespace Client {
             dlg.Description = "KnxImage Default Directory Selection";
             if (dlg.ShowDialog() == DialogResult.OK) {
                 SENTIERO_IMAGES_FILES = dlg.SelectedPath;
+                MinoNex.PhotoContainer.SENTIERO_IMAGES_FILES = SENTIERO_IMAGES_FILES;
                 Save_ConfigData();
             }
             dlg.Dispose();

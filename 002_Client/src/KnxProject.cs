@@ -642,6 +642,7 @@ namespace Client
             // Defaults only: folders read by Load_ConfigData at the start are kept.
             if (SENTIERO_DIR_FILES == "") SENTIERO_DIR_FILES = Application.StartupPath + "\\KnxFiles";
             if (SENTIERO_IMAGES_FILES == "") SENTIERO_IMAGES_FILES = Application.StartupPath + "\\KnxImages";
+            PhotoContainer.SENTIERO_IMAGES_FILES = SENTIERO_IMAGES_FILES;
 
             bool NeedPassword = false;
             // If password length is 12 can be correct obtained, otherwise check what is the correct length
@@ -662,8 +663,11 @@ namespace Client
                     PwdMaxLength,
                     true);
                 // Cancelling the prompt closes the application before anything else is loaded.
+                // Both exits set WindowState Normal first: Mono's Show reads the Handle of a
+                // maximized form after OnLoad, and Application.Exit has disposed it by then.
                 if (result == DialogResult.Cancel)
                 {
+                    WindowState = FormWindowState.Normal;
                     Application.Exit();
                     return;
                 }
@@ -672,6 +676,7 @@ namespace Client
                     if (!VerifyPasswordEnableErgoCE(DlgPwd.Input))
                     {
                         System.Windows.Forms.MessageBox.Show("Sorry: wrong password. The application will be stopped");
+                        WindowState = FormWindowState.Normal;
                         Application.Exit();
                         return;
                     }

@@ -1,7 +1,8 @@
 // Stand-in for the third-party FormsUtils property-grid helpers (PropertiesDeluxeTypeConverter,
 // GlobalizedPropertyAttribute, PropertyOrderAttribute): a small working replacement written from
-// the MinoNex callers. Properties are ordered by PropertyOrder; Category, DisplayName and
-// Description come from the Globalized ids when a translation is found, else from the property.
+// the MinoNex callers. Properties come from the control's own descriptor (so its filter applies) and
+// are ordered by PropertyOrder; Category, DisplayName and Description come from the Globalized ids
+// when a translation is found, else from the property.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -44,7 +45,7 @@ namespace FormsUtils
 
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
-            PropertyDescriptorCollection props = TypeDescriptor.GetProperties(value, attributes, true);
+            PropertyDescriptorCollection props = TypeDescriptor.GetProperties(value, attributes);
             List<PropertyDescriptor> list = new List<PropertyDescriptor>();
             foreach (PropertyDescriptor pd in props)
                 list.Add(pd);
