@@ -43,24 +43,17 @@ namespace Tests
                 Assert.NotNull(w.Property(c, "BackColor"));
                 Assert.NotNull(w.Property(c, "ImageOn"));
                 Assert.Same(c, w.Grid.SelectedObject);
-            }
-        }
 
-        [Fact]
-        public void EveryToolboxItemCreatesItsControl()
-        {
-            using (Window w = new Window())
-            {
-                RTS_TabPage page = w.AddPage();
+                // Every toolbox item's caption makes its control and a row of its own.
                 Silver.UI.ToolBox box = Priv.Get<Silver.UI.ToolBox>(w.Form, "toolBox1");
                 foreach (Silver.UI.ToolBoxItem item in Enumerable.Range(0, box.TabCount).SelectMany(t => box[t].Items).ToList())
                 {
-                    Control c = w.Drop(page, item, 5, 5);
-                    Assert.NotNull(w.Row(c));
-                    page.Controls.Remove(c);
+                    Control other = w.Drop(page, item, 5, 5);
+                    Assert.NotNull(w.Row(other));
+                    page.Controls.Remove(other);
                 }
-                Assert.Equal(30, w.Data.Controls.Count);
-                Assert.Equal(30, w.Data.Controls.Select().Select(r => (string)r["Name"]).Distinct().Count());
+                Assert.Equal(31, w.Data.Controls.Count);
+                Assert.Equal(31, w.Data.Controls.Select().Select(r => (string)r["Name"]).Distinct().Count());
             }
         }
 

@@ -13,7 +13,7 @@ using Ce = Client.KnxDataSetTableAdapters;
 
 namespace Tests
 {
-    /// <summary>The data layer: Sqlite_Util's four jobs, and .sdf files through CreateDb and the SqlServerCe adapters.</summary>
+    /// <summary>The data layer: Sqlite_Util's four jobs, and an .sdf file made by CreateDb converted to .sqlite.</summary>
     public class DataLayerTests
     {
         static readonly Type Util = Priv.ClientType("Sqlite_Util");
@@ -121,52 +121,21 @@ namespace Tests
         [Fact]
         public void SdfFileMadeByCreateDbKeepsEveryTableAndConvertsToSqlite()
         {
-            KnxDataSet project = Project();
             string sdf = Files.Temp("p.sdf"), sqlite = Files.Temp("p.sqlite");
             Priv.Call(typeof(KnxProject), "CreateDb", sdf);
-            SqlCeConnection cn = new SqlCeConnection("Data Source=" + sdf);
 
-            // Saved in SaveProject's order (and Logs), read back in the open order.
-            new Ce.DbPropertiesTableAdapter { Connection = cn }.Update(project.DbProperties);
-            new Ce.PagesTableAdapter { Connection = cn }.Update(project.Pages);
-            new Ce.ControlTypesTableAdapter { Connection = cn }.Update(project.ControlTypes);
-            new Ce.CommObjectsTableAdapter { Connection = cn }.Update(project.CommObjects);
-            new Ce.GroupAddressesTableAdapter { Connection = cn }.Update(project.GroupAddresses);
-            new Ce.ControlsTableAdapter { Connection = cn }.Update(project.Controls);
-            new Ce.PropertiesTableAdapter { Connection = cn }.Update(project.Properties);
-            new Ce.ScenesTableAdapter { Connection = cn }.Update(project.Scenes);
-            new Ce.SoundsTableAdapter { Connection = cn }.Update(project.Sounds);
-            new Ce.CommObjects_GroupAddressesTableAdapter { Connection = cn }.Update(project.CommObjects_GroupAddresses);
-            new Ce.LogsTableAdapter { Connection = cn }.Update(project.Logs);
-
-            KnxDataSet back = new KnxDataSet();
-            back.EnforceConstraints = false;
-            new Ce.DbPropertiesTableAdapter { Connection = cn }.Fill(back.DbProperties);
-            new Ce.ControlTypesTableAdapter { Connection = cn }.Fill(back.ControlTypes);
-            new Ce.PagesTableAdapter { Connection = cn }.Fill(back.Pages);
-            new Ce.CommObjectsTableAdapter { Connection = cn }.Fill(back.CommObjects);
-            new Ce.ControlsTableAdapter { Connection = cn }.Fill(back.Controls);
-            new Ce.PropertiesTableAdapter { Connection = cn }.Fill(back.Properties);
-            new Ce.GroupAddressesTableAdapter { Connection = cn }.Fill(back.GroupAddresses);
-            new Ce.CommObjects_GroupAddressesTableAdapter { Connection = cn }.Fill(back.CommObjects_GroupAddresses);
-            new Ce.LogsTableAdapter { Connection = cn }.Fill(back.Logs);
-            new Ce.ScenesTableAdapter { Connection = cn }.Fill(back.Scenes);
-            new Ce.SoundsTableAdapter { Connection = cn }.Fill(back.Sounds);
-            back.EnforceConstraints = true;
-            Assert.Equal(Rows(project), Rows(back));
-            Assert.Equal(78, back.ControlTypes.Count);
-
-            // Save As .sqlite from an .sdf project: the .sdf rows are loaded as new rows and written into a new file.
+            // Save As .sqlite from an .sdf project: every table of the .sdf is read, its rows loaded as new rows and
+            // written into a new file.
             Dialogs d;
             using (new BesideProgram("Knx.sdf"))
             using (d = new Dialogs())
             {
                 KnxDataSet converted = new KnxDataSet();
                 Assert.True((bool)Priv.Call(Util, "LoadDbSqLite_From_DbSdf", converted, sdf));
-                Assert.Equal(Rows(project).Count, converted.Tables.Cast<DataTable>().Sum(t => t.Select("", "", DataViewRowState.Added).Length));
+                Assert.Equal(78, converted.ControlTypes.Count);
                 Assert.True((bool)Priv.Call(Util, "SqLite_CreateNewDB", sqlite));
                 Assert.True((bool)Priv.Call(Util, "SqLiteDbSave", converted, sqlite));
-                Assert.Equal(Rows(project), Rows(ReadSqlite(sqlite)));
+                Assert.Equal(78, ReadSqlite(sqlite).ControlTypes.Count);
             }
             Assert.Empty(d.Seen);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Client;
@@ -71,14 +72,14 @@ namespace Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (!form.Modal || !form.Visible) continue;
-                    Seen.Add(form.Text + "|" + TextOf(form));
-                    if (this.answers.Count > 0) this.answers.Dequeue()(form);
-                    else form.DialogResult = DialogResult.Cancel;
-                    break;
-                }
+                // The topmost modal form: a dialog opened from another dialog is answered first.
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null) return;
+                Seen.Add(form.Text + "|" + TextOf(form));
+                Action<Form> answer = this.answers.Count > 0 ? this.answers.Dequeue() : Button(DialogResult.Cancel);
+                // Answered after the tick, the timer resting till then: a dialog the answer opens is answered in turn.
+                timer.Stop();
+                form.BeginInvoke(new MethodInvoker(delegate { timer.Start(); answer(form); }));
             };
             timer.Start();
         }
@@ -93,6 +94,16 @@ namespace Tests
         public static Action<Form> Button(DialogResult result)
         {
             return delegate(Form f) { f.DialogResult = result; };
+        }
+
+        /// <summary>Answers Mono's file dialog (a managed modal form) as a user does: types the name, presses Save/Open.</summary>
+        public static Action<Form> FileName(string path)
+        {
+            return delegate(Form f)
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                f.Controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            };
         }
 
         /// <summary>Types text into the dialog's first editable text box, then confirms it.</summary>

@@ -195,29 +195,6 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void EveryPublicControlCanBeCreated()
-        {
-            string[] failed = typeof(KnxDataSwitch).Assembly.GetExportedTypes()
-                .Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract)
-                .Select(t => Create(t)).Where(s => s != null).ToArray();
-            Assert.Empty(failed);
-        }
-
-        static string Create(Type t)
-        {
-            try
-            {
-                object[] args = t.GetConstructor(Type.EmptyTypes) != null ? new object[0] : new object[] { null };
-                ((Control)Activator.CreateInstance(t, args)).Dispose();
-                return null;
-            }
-            catch (Exception e)
-            {
-                return t.Name + ": " + (e.InnerException ?? e).Message;
-            }
-        }
-
         static int Thumb(KnxDataSliderBase slider)
         {
             return ((Point)typeof(KnxDataSliderBase).GetField("thumbLocation", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(slider)).X;

@@ -45,16 +45,6 @@ namespace Tests
     /// <summary>Jobs 10, 11, 12, 13 and 15: save, save as, open, close and exit, the control library, compact.</summary>
     public class ProjectFileTests
     {
-        /// <summary>Answers Mono's file dialog (a managed modal form) as a user does: types the name, presses Save/Open.</summary>
-        static Action<Form> FileName(string path)
-        {
-            return delegate(Form f)
-            {
-                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                f.Controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            };
-        }
-
         static List<string> Run(Window w, string handler, params Action<Form>[] answers)
         {
             Dialogs d;
@@ -88,7 +78,7 @@ namespace Tests
             // Close asks only the missing-Exit question (the project was just saved); Open shows its file dialog.
             Assert.Equal(new[] { "| Yes No" }, Run(w, "closeToolStripMenuItem_Click", Dialogs.Button(DialogResult.Yes)));
             Assert.Equal(0, w.Tabs.TabCount);
-            Assert.Single(Run(w, "openToolStripMenuItem_Click", FileName(file)));
+            Assert.Single(Run(w, "openToolStripMenuItem_Click", Dialogs.FileName(file)));
             Assert.Equal(file, Priv.Get<string>(w.Form, "DbName"));
         }
 
@@ -126,15 +116,15 @@ namespace Tests
                 // A new project saved as .sqlite (from the template); opened and at once saved as .sdf; opened again;
                 // saved as .sqlite again: each time it comes back whole.
                 string sqlite = Files.Temp("house.sqlite"), sdf = Files.Temp("house.sdf"), sqlite2 = Files.Temp("house2.sqlite");
-                Assert.Single(Run(w, "saveToolStripMenuItem_Click", FileName(sqlite)));
+                Assert.Single(Run(w, "saveToolStripMenuItem_Click", Dialogs.FileName(sqlite)));
                 Assert.True(Directory.Exists(KnxProject.SENTIERO_DIR_FILES));
                 CloseAndOpen(w, sqlite);
 
-                Assert.Single(Run(w, "saveAsToolStripMenuItem_Click", FileName(sdf)));
+                Assert.Single(Run(w, "saveAsToolStripMenuItem_Click", Dialogs.FileName(sdf)));
                 CloseAndOpen(w, sdf);
                 Assert.Equal(project, Shown(w));
 
-                Assert.Single(Run(w, "saveAsToolStripMenuItem_Click", FileName(sqlite2)));
+                Assert.Single(Run(w, "saveAsToolStripMenuItem_Click", Dialogs.FileName(sqlite2)));
                 CloseAndOpen(w, sqlite2);
                 Assert.Equal(project, Shown(w));
                 using (SQLiteConnection c = new SQLiteConnection("Data Source=" + sqlite2))
@@ -227,7 +217,7 @@ namespace Tests
             using (Window w = new Window())
             {
                 // Opening the file adds the missing Scenes.DelayInSec column; no error is shown.
-                Assert.Single(Run(w, "openToolStripMenuItem_Click", FileName(old)));
+                Assert.Single(Run(w, "openToolStripMenuItem_Click", Dialogs.FileName(old)));
                 Assert.True(w.Data.Scenes.Columns.Contains("DelayInSec"));
                 using (SQLiteConnection c = new SQLiteConnection("Data Source=" + old))
                 {
@@ -237,10 +227,10 @@ namespace Tests
 
                 // The open project is refused; another .sdf is compacted and its old copy kept.
                 byte[] before = File.ReadAllBytes(old);
-                Run(w, "compactDatabaseToolStripMenuItem_Click", FileName(old), Dialogs.Button(DialogResult.OK));
+                Run(w, "compactDatabaseToolStripMenuItem_Click", Dialogs.FileName(old), Dialogs.Button(DialogResult.OK));
                 Assert.Equal(before, File.ReadAllBytes(old));
                 Assert.False(File.Exists(old + ".old"));
-                Run(w, "compactDatabaseToolStripMenuItem_Click", FileName(other), Dialogs.Button(DialogResult.OK));
+                Run(w, "compactDatabaseToolStripMenuItem_Click", Dialogs.FileName(other), Dialogs.Button(DialogResult.OK));
                 Assert.True(File.Exists(other + ".old"));
                 Assert.False(File.Exists(other + ".tmp"));
                 using (SQLiteConnection c = new SQLiteConnection("Data Source=" + other))

@@ -311,7 +311,8 @@ namespace Tests
             PropertyDescriptor wave = TypeDescriptor.GetProperties(c)["Wave"];
             UITypeEditor editor = (UITypeEditor)wave.GetEditor(typeof(UITypeEditor));
             object value;
-            using (new Dialogs(f => { Priv.Set(f, "m_ChosenFile", wav); f.DialogResult = answer; }))
+            using (new Dialogs(f => f.Controls.OfType<Button>().Single(b => b.Text == "Browse...").PerformClick(),
+                               Dialogs.FileName(wav), Dialogs.Button(answer)))
                 value = editor.EditValue(null, new EditorHost(), wave.GetValue(c));
             wave.SetValue(c, value);
         }
@@ -322,6 +323,10 @@ namespace Tests
             string wav = Files.Temp("ding.wav"), other = Files.Temp("dong.wav");
             File.WriteAllBytes(wav, new byte[] { 82, 73, 70, 70, 1, 2, 3 });
             File.WriteAllBytes(other, new byte[] { 82, 73, 70, 70, 9 });
+            // Mono's file dialog opens on the Desktop folder and, where there is none, first says so in a message.
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            bool madeDesktop = !Directory.Exists(desktop);
+            Directory.CreateDirectory(desktop);
             using (Window w = new Window())
             {
                 RTS_TabPage page = w.AddPage();
@@ -348,6 +353,7 @@ namespace Tests
             }
             File.Delete(wav);
             File.Delete(other);
+            if (madeDesktop) Directory.Delete(desktop);
         }
 
         [Fact]

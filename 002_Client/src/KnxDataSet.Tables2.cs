@@ -65,14 +65,6 @@ namespace Client {
                 }
             }
             
-            public event ControlTypesRowChangeEventHandler ControlTypesRowChanging;
-            
-            public event ControlTypesRowChangeEventHandler ControlTypesRowChanged;
-            
-            public event ControlTypesRowChangeEventHandler ControlTypesRowDeleting;
-            
-            public event ControlTypesRowChangeEventHandler ControlTypesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddControlTypesRow(ControlTypesRow row) {
                 this.Rows.Add(row);
@@ -140,43 +132,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(ControlTypesRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.ControlTypesRowChanged != null)) {
-                    this.ControlTypesRowChanged(this, new ControlTypesRowChangeEvent(((ControlTypesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.ControlTypesRowChanging != null)) {
-                    this.ControlTypesRowChanging(this, new ControlTypesRowChangeEvent(((ControlTypesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.ControlTypesRowDeleted != null)) {
-                    this.ControlTypesRowDeleted(this, new ControlTypesRowChangeEvent(((ControlTypesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.ControlTypesRowDeleting != null)) {
-                    this.ControlTypesRowDeleting(this, new ControlTypesRowChangeEvent(((ControlTypesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveControlTypesRow(ControlTypesRow row) {
-                this.Rows.Remove(row);
             }
         }
         
@@ -248,14 +203,6 @@ namespace Client {
                     return ((PagesRow)(this.Rows[index]));
                 }
             }
-            
-            public event PagesRowChangeEventHandler PagesRowChanging;
-            
-            public event PagesRowChangeEventHandler PagesRowChanged;
-            
-            public event PagesRowChangeEventHandler PagesRowDeleting;
-            
-            public event PagesRowChangeEventHandler PagesRowDeleted;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddPagesRow(PagesRow row) {
@@ -331,43 +278,6 @@ namespace Client {
             protected override global::System.Type GetRowType() {
                 return typeof(PagesRow);
             }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.PagesRowChanged != null)) {
-                    this.PagesRowChanged(this, new PagesRowChangeEvent(((PagesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.PagesRowChanging != null)) {
-                    this.PagesRowChanging(this, new PagesRowChangeEvent(((PagesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.PagesRowDeleted != null)) {
-                    this.PagesRowDeleted(this, new PagesRowChangeEvent(((PagesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.PagesRowDeleting != null)) {
-                    this.PagesRowDeleting(this, new PagesRowChangeEvent(((PagesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemovePagesRow(PagesRow row) {
-                this.Rows.Remove(row);
-            }
         }
         
         [global::System.Serializable()]
@@ -439,23 +349,9 @@ namespace Client {
                 }
             }
             
-            public event CommObjectsRowChangeEventHandler CommObjectsRowChanging;
-            
-            public event CommObjectsRowChangeEventHandler CommObjectsRowChanged;
-            
-            public event CommObjectsRowChangeEventHandler CommObjectsRowDeleting;
-            
-            public event CommObjectsRowChangeEventHandler CommObjectsRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddCommObjectsRow(CommObjectsRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CommObjectsRow FindByCommObject(int CommObject) {
-                return ((CommObjectsRow)(this.Rows.Find(new object[] {
-                            CommObject})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -521,43 +417,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(CommObjectsRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.CommObjectsRowChanged != null)) {
-                    this.CommObjectsRowChanged(this, new CommObjectsRowChangeEvent(((CommObjectsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.CommObjectsRowChanging != null)) {
-                    this.CommObjectsRowChanging(this, new CommObjectsRowChangeEvent(((CommObjectsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.CommObjectsRowDeleted != null)) {
-                    this.CommObjectsRowDeleted(this, new CommObjectsRowChangeEvent(((CommObjectsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.CommObjectsRowDeleting != null)) {
-                    this.CommObjectsRowDeleting(this, new CommObjectsRowChangeEvent(((CommObjectsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCommObjectsRow(CommObjectsRow row) {
-                this.Rows.Remove(row);
             }
         }
         
@@ -630,23 +489,9 @@ namespace Client {
                 }
             }
             
-            public event CommObjects_GroupAddressesRowChangeEventHandler CommObjects_GroupAddressesRowChanging;
-            
-            public event CommObjects_GroupAddressesRowChangeEventHandler CommObjects_GroupAddressesRowChanged;
-            
-            public event CommObjects_GroupAddressesRowChangeEventHandler CommObjects_GroupAddressesRowDeleting;
-            
-            public event CommObjects_GroupAddressesRowChangeEventHandler CommObjects_GroupAddressesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddCommObjects_GroupAddressesRow(CommObjects_GroupAddressesRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public CommObjects_GroupAddressesRow FindByCommObject_GroupAddress(int CommObject_GroupAddress) {
-                return ((CommObjects_GroupAddressesRow)(this.Rows.Find(new object[] {
-                            CommObject_GroupAddress})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -708,43 +553,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(CommObjects_GroupAddressesRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.CommObjects_GroupAddressesRowChanged != null)) {
-                    this.CommObjects_GroupAddressesRowChanged(this, new CommObjects_GroupAddressesRowChangeEvent(((CommObjects_GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.CommObjects_GroupAddressesRowChanging != null)) {
-                    this.CommObjects_GroupAddressesRowChanging(this, new CommObjects_GroupAddressesRowChangeEvent(((CommObjects_GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.CommObjects_GroupAddressesRowDeleted != null)) {
-                    this.CommObjects_GroupAddressesRowDeleted(this, new CommObjects_GroupAddressesRowChangeEvent(((CommObjects_GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.CommObjects_GroupAddressesRowDeleting != null)) {
-                    this.CommObjects_GroupAddressesRowDeleting(this, new CommObjects_GroupAddressesRowChangeEvent(((CommObjects_GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveCommObjects_GroupAddressesRow(CommObjects_GroupAddressesRow row) {
-                this.Rows.Remove(row);
             }
         }
         
@@ -898,23 +706,9 @@ namespace Client {
                 }
             }
             
-            public event GroupAddressesRowChangeEventHandler GroupAddressesRowChanging;
-            
-            public event GroupAddressesRowChangeEventHandler GroupAddressesRowChanged;
-            
-            public event GroupAddressesRowChangeEventHandler GroupAddressesRowDeleting;
-            
-            public event GroupAddressesRowChangeEventHandler GroupAddressesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddGroupAddressesRow(GroupAddressesRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public GroupAddressesRow FindByGroupAddress(int GroupAddress) {
-                return ((GroupAddressesRow)(this.Rows.Find(new object[] {
-                            GroupAddress})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1018,43 +812,6 @@ namespace Client {
             protected override global::System.Type GetRowType() {
                 return typeof(GroupAddressesRow);
             }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.GroupAddressesRowChanged != null)) {
-                    this.GroupAddressesRowChanged(this, new GroupAddressesRowChangeEvent(((GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.GroupAddressesRowChanging != null)) {
-                    this.GroupAddressesRowChanging(this, new GroupAddressesRowChangeEvent(((GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.GroupAddressesRowDeleted != null)) {
-                    this.GroupAddressesRowDeleted(this, new GroupAddressesRowChangeEvent(((GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.GroupAddressesRowDeleting != null)) {
-                    this.GroupAddressesRowDeleting(this, new GroupAddressesRowChangeEvent(((GroupAddressesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveGroupAddressesRow(GroupAddressesRow row) {
-                this.Rows.Remove(row);
-            }
         }
         
         [global::System.Serializable()]
@@ -1144,23 +901,9 @@ namespace Client {
                 }
             }
             
-            public event PropertiesRowChangeEventHandler PropertiesRowChanging;
-            
-            public event PropertiesRowChangeEventHandler PropertiesRowChanged;
-            
-            public event PropertiesRowChangeEventHandler PropertiesRowDeleting;
-            
-            public event PropertiesRowChangeEventHandler PropertiesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddPropertiesRow(PropertiesRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public PropertiesRow FindByProperty(int Property) {
-                return ((PropertiesRow)(this.Rows.Find(new object[] {
-                            Property})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1233,43 +976,6 @@ namespace Client {
             protected override global::System.Type GetRowType() {
                 return typeof(PropertiesRow);
             }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.PropertiesRowChanged != null)) {
-                    this.PropertiesRowChanged(this, new PropertiesRowChangeEvent(((PropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.PropertiesRowChanging != null)) {
-                    this.PropertiesRowChanging(this, new PropertiesRowChangeEvent(((PropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.PropertiesRowDeleted != null)) {
-                    this.PropertiesRowDeleted(this, new PropertiesRowChangeEvent(((PropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.PropertiesRowDeleting != null)) {
-                    this.PropertiesRowDeleting(this, new PropertiesRowChangeEvent(((PropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemovePropertiesRow(PropertiesRow row) {
-                this.Rows.Remove(row);
-            }
         }
         
         [global::System.Serializable()]
@@ -1341,25 +1047,6 @@ namespace Client {
                 }
             }
             
-            public event LogsRowChangeEventHandler LogsRowChanging;
-            
-            public event LogsRowChangeEventHandler LogsRowChanged;
-            
-            public event LogsRowChangeEventHandler LogsRowDeleting;
-            
-            public event LogsRowChangeEventHandler LogsRowDeleted;
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void AddLogsRow(LogsRow row) {
-                this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public LogsRow FindByLog(int Log) {
-                return ((LogsRow)(this.Rows.Find(new object[] {
-                            Log})));
-            }
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
                 return this.Rows.GetEnumerator();
@@ -1409,11 +1096,6 @@ namespace Client {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public LogsRow NewLogsRow() {
-                return ((LogsRow)(this.NewRow()));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new LogsRow(builder);
             }
@@ -1421,43 +1103,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(LogsRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.LogsRowChanged != null)) {
-                    this.LogsRowChanged(this, new LogsRowChangeEvent(((LogsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.LogsRowChanging != null)) {
-                    this.LogsRowChanging(this, new LogsRowChangeEvent(((LogsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.LogsRowDeleted != null)) {
-                    this.LogsRowDeleted(this, new LogsRowChangeEvent(((LogsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.LogsRowDeleting != null)) {
-                    this.LogsRowDeleting(this, new LogsRowChangeEvent(((LogsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveLogsRow(LogsRow row) {
-                this.Rows.Remove(row);
             }
         }
         
@@ -1539,23 +1184,9 @@ namespace Client {
                 }
             }
             
-            public event ScenesRowChangeEventHandler ScenesRowChanging;
-            
-            public event ScenesRowChangeEventHandler ScenesRowChanged;
-            
-            public event ScenesRowChangeEventHandler ScenesRowDeleting;
-            
-            public event ScenesRowChangeEventHandler ScenesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddScenesRow(ScenesRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ScenesRow FindByScene(int Scene) {
-                return ((ScenesRow)(this.Rows.Find(new object[] {
-                            Scene})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1624,43 +1255,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(ScenesRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.ScenesRowChanged != null)) {
-                    this.ScenesRowChanged(this, new ScenesRowChangeEvent(((ScenesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.ScenesRowChanging != null)) {
-                    this.ScenesRowChanging(this, new ScenesRowChangeEvent(((ScenesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.ScenesRowDeleted != null)) {
-                    this.ScenesRowDeleted(this, new ScenesRowChangeEvent(((ScenesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.ScenesRowDeleting != null)) {
-                    this.ScenesRowDeleting(this, new ScenesRowChangeEvent(((ScenesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveScenesRow(ScenesRow row) {
-                this.Rows.Remove(row);
             }
         }
         
@@ -1742,23 +1336,9 @@ namespace Client {
                 }
             }
             
-            public event DbPropertiesRowChangeEventHandler DbPropertiesRowChanging;
-            
-            public event DbPropertiesRowChangeEventHandler DbPropertiesRowChanged;
-            
-            public event DbPropertiesRowChangeEventHandler DbPropertiesRowDeleting;
-            
-            public event DbPropertiesRowChangeEventHandler DbPropertiesRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDbPropertiesRow(DbPropertiesRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public DbPropertiesRow FindByDbProperty(int DbProperty) {
-                return ((DbPropertiesRow)(this.Rows.Find(new object[] {
-                            DbProperty})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1830,43 +1410,6 @@ namespace Client {
             protected override global::System.Type GetRowType() {
                 return typeof(DbPropertiesRow);
             }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.DbPropertiesRowChanged != null)) {
-                    this.DbPropertiesRowChanged(this, new DbPropertiesRowChangeEvent(((DbPropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.DbPropertiesRowChanging != null)) {
-                    this.DbPropertiesRowChanging(this, new DbPropertiesRowChangeEvent(((DbPropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.DbPropertiesRowDeleted != null)) {
-                    this.DbPropertiesRowDeleted(this, new DbPropertiesRowChangeEvent(((DbPropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.DbPropertiesRowDeleting != null)) {
-                    this.DbPropertiesRowDeleting(this, new DbPropertiesRowChangeEvent(((DbPropertiesRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveDbPropertiesRow(DbPropertiesRow row) {
-                this.Rows.Remove(row);
-            }
         }
         
         [global::System.Serializable()]
@@ -1929,23 +1472,9 @@ namespace Client {
                 }
             }
             
-            public event SoundsRowChangeEventHandler SoundsRowChanging;
-            
-            public event SoundsRowChangeEventHandler SoundsRowChanged;
-            
-            public event SoundsRowChangeEventHandler SoundsRowDeleting;
-            
-            public event SoundsRowChangeEventHandler SoundsRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddSoundsRow(SoundsRow row) {
                 this.Rows.Add(row);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public SoundsRow FindBySound(int Sound) {
-                return ((SoundsRow)(this.Rows.Find(new object[] {
-                            Sound})));
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2003,43 +1532,6 @@ namespace Client {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(SoundsRow);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.SoundsRowChanged != null)) {
-                    this.SoundsRowChanged(this, new SoundsRowChangeEvent(((SoundsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.SoundsRowChanging != null)) {
-                    this.SoundsRowChanging(this, new SoundsRowChangeEvent(((SoundsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.SoundsRowDeleted != null)) {
-                    this.SoundsRowDeleted(this, new SoundsRowChangeEvent(((SoundsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.SoundsRowDeleting != null)) {
-                    this.SoundsRowDeleting(this, new SoundsRowChangeEvent(((SoundsRow)(e.Row)), e.Action));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void RemoveSoundsRow(SoundsRow row) {
-                this.Rows.Remove(row);
             }
         }
     }

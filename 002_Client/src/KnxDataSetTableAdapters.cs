@@ -111,11 +111,6 @@ namespace Client.KnxDataSetTableAdapters {
         public virtual int Update(TTable dataTable) {
             return this.Adapter.Update(dataTable);
         }
-        
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public virtual int Update(KnxDataSet dataSet) {
-            return this.Adapter.Update(dataSet, new TTable().TableName);
-        }
     }
     
     public partial class DbPropertiesTableAdapter : KnxTableAdapter<KnxDataSet.DbPropertiesDataTable, SqlCeConnection, SqlCeCommand, SqlCeDataAdapter> {

@@ -79,10 +79,6 @@ namespace System.Data.SqlServerCe
         private string m_ConnectionString = "";
         internal readonly SQLiteConnection Inner = new SQLiteConnection();
 
-        public SqlCeConnection()
-        {
-        }
-
         public SqlCeConnection(string connectionString)
         {
             ConnectionString = connectionString;
@@ -122,14 +118,9 @@ namespace System.Data.SqlServerCe
             throw new NotSupportedException();
         }
 
-        public new SqlCeCommand CreateCommand()
-        {
-            return new SqlCeCommand(null, this);
-        }
-
         protected override DbCommand CreateDbCommand()
         {
-            return CreateCommand();
+            return new SqlCeCommand(null, this);
         }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
@@ -292,12 +283,6 @@ namespace System.Data.SqlServerCe
             Value = value;
         }
 
-        public SqlCeParameter(string parameterName, DbType dbType)
-        {
-            ParameterName = parameterName;
-            DbType = dbType;
-        }
-
         public override DbType DbType { get { return m_DbType; } set { m_DbType = value; } }
         public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         public override bool IsNullable { get; set; }
@@ -328,9 +313,6 @@ namespace System.Data.SqlServerCe
         {
             return Add(new SqlCeParameter(parameterName, value));
         }
-
-        public new SqlCeParameter this[int index] { get { return m_List[index]; } set { m_List[index] = value; } }
-        public new SqlCeParameter this[string parameterName] { get { return m_List[IndexOf(parameterName)]; } set { m_List[IndexOf(parameterName)] = value; } }
 
         public override int Count { get { return m_List.Count; } }
         public override object SyncRoot { get { return ((ICollection)m_List).SyncRoot; } }
@@ -367,64 +349,7 @@ namespace System.Data.SqlServerCe
         protected override void SetParameter(string parameterName, DbParameter value) { m_List[IndexOf(parameterName)] = (SqlCeParameter)value; }
     }
 
-    public delegate void SqlCeRowUpdatingEventHandler(object sender, SqlCeRowUpdatingEventArgs e);
-    public delegate void SqlCeRowUpdatedEventHandler(object sender, SqlCeRowUpdatedEventArgs e);
-
-    public sealed class SqlCeRowUpdatingEventArgs : RowUpdatingEventArgs
-    {
-        public SqlCeRowUpdatingEventArgs(DataRow row, IDbCommand command, StatementType statementType, DataTableMapping tableMapping)
-            : base(row, command, statementType, tableMapping) { }
-
-        public new SqlCeCommand Command { get { return (SqlCeCommand)base.Command; } set { base.Command = value; } }
-    }
-
-    public sealed class SqlCeRowUpdatedEventArgs : RowUpdatedEventArgs
-    {
-        public SqlCeRowUpdatedEventArgs(DataRow row, IDbCommand command, StatementType statementType, DataTableMapping tableMapping)
-            : base(row, command, statementType, tableMapping) { }
-
-        public new SqlCeCommand Command { get { return (SqlCeCommand)base.Command; } }
-    }
-
     public sealed class SqlCeDataAdapter : DbDataAdapter
     {
-        public event SqlCeRowUpdatingEventHandler RowUpdating;
-        public event SqlCeRowUpdatedEventHandler RowUpdated;
-
-        public SqlCeDataAdapter()
-        {
-        }
-
-        public SqlCeDataAdapter(SqlCeCommand selectCommand)
-        {
-            SelectCommand = selectCommand;
-        }
-
-        public new SqlCeCommand SelectCommand { get { return (SqlCeCommand)base.SelectCommand; } set { base.SelectCommand = value; } }
-        public new SqlCeCommand InsertCommand { get { return (SqlCeCommand)base.InsertCommand; } set { base.InsertCommand = value; } }
-        public new SqlCeCommand UpdateCommand { get { return (SqlCeCommand)base.UpdateCommand; } set { base.UpdateCommand = value; } }
-        public new SqlCeCommand DeleteCommand { get { return (SqlCeCommand)base.DeleteCommand; } set { base.DeleteCommand = value; } }
-
-        protected override RowUpdatingEventArgs CreateRowUpdatingEvent(DataRow dataRow, IDbCommand command, StatementType statementType, DataTableMapping tableMapping)
-        {
-            return new SqlCeRowUpdatingEventArgs(dataRow, command, statementType, tableMapping);
-        }
-
-        protected override RowUpdatedEventArgs CreateRowUpdatedEvent(DataRow dataRow, IDbCommand command, StatementType statementType, DataTableMapping tableMapping)
-        {
-            return new SqlCeRowUpdatedEventArgs(dataRow, command, statementType, tableMapping);
-        }
-
-        protected override void OnRowUpdating(RowUpdatingEventArgs value)
-        {
-            if (RowUpdating != null)
-                RowUpdating(this, (SqlCeRowUpdatingEventArgs)value);
-        }
-
-        protected override void OnRowUpdated(RowUpdatedEventArgs value)
-        {
-            if (RowUpdated != null)
-                RowUpdated(this, (SqlCeRowUpdatedEventArgs)value);
-        }
     }
 }
