@@ -1482,25 +1482,25 @@ namespace MinoNex
             // Draw Text
                if (this.Text != null && this.Text.Length > 0)
                 {
-                    // With no icon, R becomes the whole clip rectangle, and AddText centers the
+                    // With no icon, R becomes the whole client rectangle, and AddText centers the
                     // text vertically whatever TextVerticalAlignment says.
                     Rectangle R = new Rectangle();
                     //-----------------------------
                     // Text Only
                     //-----------------------------
                     if (m_Icon == null)
-                        R = pea.ClipRectangle;
+                        R = this.ClientRectangle;
                     //-----------------------------
                     // Text and image
                     //-----------------------------
                     else
                     {
                         if (m_FreeSize == true)
-                            OnPaintTextFreeSize(pea, ref R, TextWidth, TextHeigth);
+                            OnPaintTextFreeSize(new PaintEventArgs(g, this.ClientRectangle), ref R, TextWidth, TextHeigth);
                         else
                         {
                             // R is the measured text box. For stacked Bottom its top is
-                            // ClipRectangle.Bottom - TextHeigth - Y_Offset, e.g. 48 - 16 - 0 = 32,
+                            // ClientRectangle.Bottom - TextHeigth - Y_Offset, e.g. 48 - 16 - 0 = 32,
                             // right under a 32-pixel icon drawn at the top.
                             R.Size = new Size(TextWidth, TextHeigth);
                             int x = 0;
@@ -1510,26 +1510,26 @@ namespace MinoNex
                             if (!this.m_TextAffiancato)
                             {
                                 // Alignement
-                                if ((pea.ClipRectangle.Width > TextWidth))
+                                if ((this.ClientRectangle.Width > TextWidth))
                                 {
-                                    // Horizontal placement only applies when the clip is wider
+                                    // Horizontal placement only applies when the control is wider
                                     // than the text; otherwise the text starts at the left edge.
                                     // Center uses integer division, e.g. (93 - 61) / 2 = 16.
                                     if (this.m_TextAlignment == StringAlignment.Near)
-                                        x = pea.ClipRectangle.X;
+                                        x = this.ClientRectangle.X;
                                     else if (this.m_TextAlignment == StringAlignment.Far)
-                                        x = pea.ClipRectangle.Right - TextWidth;
-                                    else x = (pea.ClipRectangle.Width - TextWidth) / 2;
+                                        x = this.ClientRectangle.Right - TextWidth;
+                                    else x = (this.ClientRectangle.Width - TextWidth) / 2;
                                 }
-                                else x = pea.ClipRectangle.X;
+                                else x = this.ClientRectangle.X;
 
                                 // Vertical alignment
                                 if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Top)
-                                    R.Location = new Point(x, pea.ClipRectangle.Top);
+                                    R.Location = new Point(x, this.ClientRectangle.Top);
                                 else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Bottom)
-                                    R.Location = new Point(x, pea.ClipRectangle.Bottom - R.Size.Height - this.Y_Offset);
+                                    R.Location = new Point(x, this.ClientRectangle.Bottom - R.Size.Height - this.Y_Offset);
                                 else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Center)
-                                    R.Location = new Point(x, (pea.ClipRectangle.Height - R.Size.Height) / 2);
+                                    R.Location = new Point(x, (this.ClientRectangle.Height - R.Size.Height) / 2);
                             }
                             //--------------------------
                             // Text followed by Icon
@@ -1541,11 +1541,11 @@ namespace MinoNex
                                 if (!this.m_TextIsLeft)
                                 {
                                     if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Top)
-                                        R.Location = new Point(pea.ClipRectangle.Right - TextWidth, pea.ClipRectangle.Top);
+                                        R.Location = new Point(this.ClientRectangle.Right - TextWidth, this.ClientRectangle.Top);
                                     else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Bottom)
-                                        R.Location = new Point(pea.ClipRectangle.Right - TextWidth, pea.ClipRectangle.Bottom - R.Size.Height - this.Y_Offset);
+                                        R.Location = new Point(this.ClientRectangle.Right - TextWidth, this.ClientRectangle.Bottom - R.Size.Height - this.Y_Offset);
                                     else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Center)
-                                        R.Location = new Point(pea.ClipRectangle.Right - TextWidth, (pea.ClipRectangle.Height - R.Size.Height) / 2);
+                                        R.Location = new Point(this.ClientRectangle.Right - TextWidth, (this.ClientRectangle.Height - R.Size.Height) / 2);
                                 }
                                 //--------------------------
                                 // Icon followed by Text
@@ -1555,11 +1555,11 @@ namespace MinoNex
                                     // The text starts at the left edge and the icon is drawn at
                                     // Width - IconWidth, e.g. 93 - 32 = 61.
                                     if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Top)
-                                        R.Location = new Point(pea.ClipRectangle.X, pea.ClipRectangle.Top);
+                                        R.Location = new Point(this.ClientRectangle.X, this.ClientRectangle.Top);
                                     else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Bottom)
-                                        R.Location = new Point(pea.ClipRectangle.X, pea.ClipRectangle.Bottom - R.Size.Height - this.Y_Offset);
+                                        R.Location = new Point(this.ClientRectangle.X, this.ClientRectangle.Bottom - R.Size.Height - this.Y_Offset);
                                     else if (this.m_TextVerticalAlignment == VisualStyles.VerticalAlignment.Center)
-                                        R.Location = new Point(pea.ClipRectangle.X, (pea.ClipRectangle.Height - R.Size.Height) / 2);
+                                        R.Location = new Point(this.ClientRectangle.X, (this.ClientRectangle.Height - R.Size.Height) / 2);
                                 }
                             }
                         }
@@ -1576,7 +1576,7 @@ namespace MinoNex
                 // Width - 1 and Height - 1 keep the right and bottom lines inside the client area.
                 // A wider pen is centered on these lines, so part of it falls outside and is
                 // clipped.
-                g.DrawRectangle(BorderPen, pea.ClipRectangle.X, pea.ClipRectangle.Y, pea.ClipRectangle.Width - 1, pea.ClipRectangle.Height - 1);
+                g.DrawRectangle(BorderPen, 0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 1);
             }
 
             if (m_ShowSize == true)
@@ -1584,7 +1584,7 @@ namespace MinoNex
                 // Size outline for the editor, always one pixel wide, drawn after the borders so
                 // it stays visible on top of them.
                 Pen BorderPen = new Pen(this.m_SizeBorderColor, 1);
-                g.DrawRectangle(BorderPen, pea.ClipRectangle.X, pea.ClipRectangle.Y, pea.ClipRectangle.Width - 1, pea.ClipRectangle.Height - 1);
+                g.DrawRectangle(BorderPen, 0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 1);
             }
 
 
@@ -1708,11 +1708,6 @@ namespace MinoNex
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-
-            if (textChangedEventHandlerDelegate != null)
-            {
-                textChangedEventHandlerDelegate(this,e);
-            }
         }
 
         #endregion
