@@ -754,7 +754,6 @@ namespace MinoNex
                 if (m_CommObject == value)
                     return;
 
-                m_CommObject = value;
                 if (value != null)
                 {
                     // Single quotes in the name are doubled so they stay literal inside the filter
@@ -799,17 +798,18 @@ namespace MinoNex
                             m_Maximum = 4294967296.0F;
                             break;
                         case 13:
-                            m_Minimum = 0;
-                            m_Maximum = 7;
+                            m_Minimum = int.MinValue;
+                            m_Maximum = int.MaxValue;
                             break;
                         case 14:
-                            m_Minimum = 0;
-                            m_Maximum = 7;
+                            m_Minimum = float.MinValue;
+                            m_Maximum = float.MaxValue;
                             break;
                         default:
                             throw new Exception("KnxDataNumeric: invalid DatapointType.");
                     }
                 }
+                m_CommObject = value;
                 if (commObjectChangedEventHandlerDelegate != null)
                     commObjectChangedEventHandlerDelegate(this, null);
             }
