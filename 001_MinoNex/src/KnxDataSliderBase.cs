@@ -320,8 +320,8 @@ namespace MinoNex
 							// 0xffffffff does not fit the 24-bit mantissa of a float and becomes
 							// 4294967296.
 							case 12:	minimum = 0; 																maximum = (float)0xffffffff; break;		//unsigned 32-bit
-							case 13:	minimum = 0; 																maximum = 7; break;		//signed 32-bit
-							case 14:	minimum = 0; 																maximum = 7; break;		//single precision float 32-bit
+							case 13:	minimum = int.MinValue; 													maximum = int.MaxValue; break;		//signed 32-bit
+							case 14:	minimum = float.MinValue; 													maximum = float.MaxValue; break;		//single precision float 32-bit
 							default:	throw new Exception("KnxDataNumeric: invalid DatapointType.");
 						}
 						// The current value is clamped into the new range so that Value2ThumbPos
