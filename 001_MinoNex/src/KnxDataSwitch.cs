@@ -1597,12 +1597,12 @@ namespace MinoNex
                 // AddText's alignment places it.
                 if( m_ImageOn == null && m_ImageOff == null )
                 {
-                    R = pea.ClipRectangle;
+                    R = this.ClientRectangle;
                 }
                 else
                 {
                     if( m_FreeSize == true )
-                    { OnPaintTextFreeSize( pea, ref R, TextWidth, TextHeigth ); }
+                    { OnPaintTextFreeSize( new PaintEventArgs( g, this.ClientRectangle ), ref R, TextWidth, TextHeigth ); }
                     else
                     {
                         R.Size = new Size( TextWidth, TextHeigth );
@@ -1614,22 +1614,22 @@ namespace MinoNex
                                 // least as wide as the paint area it starts at the left edge plus
                                 // X_Offset whatever the alignment. Centred example: width 43,
                                 // caption 41 gives Left (43 - 41) / 2 = 1, using integer division.
-                                if( pea.ClipRectangle.Width <= TextWidth )
-                                    Left = pea.ClipRectangle.X + X_Offset;
+                                if( this.ClientRectangle.Width <= TextWidth )
+                                    Left = this.ClientRectangle.X + X_Offset;
                                 else if( this.m_TextAlignment == StringAlignment.Near )
-                                    Left = pea.ClipRectangle.X + X_Offset;
+                                    Left = this.ClientRectangle.X + X_Offset;
                                 else
                                     if( this.m_TextAlignment == StringAlignment.Far )
-                                        Left = pea.ClipRectangle.Right - TextWidth;
+                                        Left = this.ClientRectangle.Right - TextWidth;
                                     else
-                                        Left = ( pea.ClipRectangle.Width - TextWidth ) / 2;
+                                        Left = ( this.ClientRectangle.Width - TextWidth ) / 2;
 
                                 if( this.m_TextVerticalAlignment == VerticalAlignment.Top )
                                 {
                                     // In the Top layout the picture is drawn at y = TextHeigth, so
                                     // the caption takes the first TextHeigth rows.
                                     R.Location = new Point( Left,
-                                                            pea.ClipRectangle.Top );
+                                                            this.ClientRectangle.Top );
                                 }
                                 else
                                     if( this.m_TextVerticalAlignment == VerticalAlignment.Bottom )
@@ -1638,7 +1638,7 @@ namespace MinoNex
                                         // In the 47-high example it starts at 47 - 15 - 0 = 32,
                                         // just below a 32-high picture drawn at Y_Offset.
                                         R.Location = new Point( Left,
-                                                                pea.ClipRectangle.Bottom - R.Size.Height - Y_Offset );
+                                                                this.ClientRectangle.Bottom - R.Size.Height - Y_Offset );
                                     }
                                     else
                                         if( this.m_TextVerticalAlignment == VerticalAlignment.Center )
@@ -1647,7 +1647,7 @@ namespace MinoNex
                                             // height 32 with caption height 15 gives y (32 - 15 -
                                             // 2) / 2 = 7.
                                             R.Location = new Point( Left,
-                                                                   ( pea.ClipRectangle.Height - R.Size.Height - 2 ) / 2 );
+                                                                   ( this.ClientRectangle.Height - R.Size.Height - 2 ) / 2 );
                                         }
                             }
                             else
@@ -1659,35 +1659,35 @@ namespace MinoNex
                                         // The caption is right-aligned because the picture is
                                         // drawn at the left edge at X_Offset. For the 75-wide
                                         // example the caption starts at 75 - 41 = 34.
-                                        R.Location = new Point( pea.ClipRectangle.Right - TextWidth
-                                                           , pea.ClipRectangle.Top );
+                                        R.Location = new Point( this.ClientRectangle.Right - TextWidth
+                                                           , this.ClientRectangle.Top );
                                     }
                                     else
                                         if( this.m_TextVerticalAlignment == VerticalAlignment.Bottom )
                                         {
-                                            R.Location = new Point( pea.ClipRectangle.Right - TextWidth
-                                                               , pea.ClipRectangle.Bottom - R.Size.Height - Y_Offset );
+                                            R.Location = new Point( this.ClientRectangle.Right - TextWidth
+                                                               , this.ClientRectangle.Bottom - R.Size.Height - Y_Offset );
                                         }
                                         else
                                             if( this.m_TextVerticalAlignment == VerticalAlignment.Center )
                                             {
-                                                R.Location = new Point( pea.ClipRectangle.Right - TextWidth,
-                                                                       ( pea.ClipRectangle.Height - R.Size.Height - X_Offset ) / 2 );
+                                                R.Location = new Point( this.ClientRectangle.Right - TextWidth,
+                                                                       ( this.ClientRectangle.Height - R.Size.Height - X_Offset ) / 2 );
                                             }
                                 }
                                 else
                                     if( this.m_TextVerticalAlignment == VerticalAlignment.Top )
                                     {
-                                        R.Location = new Point( pea.ClipRectangle.X + X_Offset, pea.ClipRectangle.Top );
+                                        R.Location = new Point( this.ClientRectangle.X + X_Offset, this.ClientRectangle.Top );
                                     }
                                     else
                                         if( this.m_TextVerticalAlignment == VerticalAlignment.Bottom )
                                         {
-                                            R.Location = new Point( pea.ClipRectangle.X + X_Offset, pea.ClipRectangle.Bottom - R.Size.Height - Y_Offset );
+                                            R.Location = new Point( this.ClientRectangle.X + X_Offset, this.ClientRectangle.Bottom - R.Size.Height - Y_Offset );
                                         }
                                         else if( this.m_TextVerticalAlignment == VerticalAlignment.Center )
                                         {
-                                            R.Location = new Point( pea.ClipRectangle.X + X_Offset, ( pea.ClipRectangle.Height - R.Size.Height - 2 ) / 2 );
+                                            R.Location = new Point( this.ClientRectangle.X + X_Offset, ( this.ClientRectangle.Height - R.Size.Height - 2 ) / 2 );
                                         }
                             }
                         }
@@ -1701,7 +1701,7 @@ namespace MinoNex
                 Pen p = new Pen( this.m_BorderColor, this.m_BorderWidth );
                 // One is subtracted because DrawRectangle covers width + 1 by height + 1 pixels.
                 // Without it the right and bottom edges would fall outside the control.
-                g.DrawRectangle( p, pea.ClipRectangle.X, pea.ClipRectangle.Y, pea.ClipRectangle.Width - 1, pea.ClipRectangle.Height - 1 );
+                g.DrawRectangle( p, this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1 );
             }
 
             // Drawn after the border so the size outline stays visible on top of it.
@@ -1709,7 +1709,7 @@ namespace MinoNex
             {
 
                 Pen pSize = new Pen( this.m_SizeBorderColor, 1 );
-                g.DrawRectangle( pSize, pea.ClipRectangle.X, pea.ClipRectangle.Y, pea.ClipRectangle.Width - 1, pea.ClipRectangle.Height - 1 );
+                g.DrawRectangle( pSize, this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1 );
 
             }
         }
