@@ -579,11 +579,10 @@ namespace MinoNex
             }
             set
             {
-                // Setting BorderStyle raises BorderColorChanged. Listeners of BorderStyleChanged
-                // are not called from this setter.
+                // Setting BorderStyle raises BorderStyleChanged after the base value is updated.
                 base.BorderStyle = value;
-                if (borderColorChangedEventHandlerDelegate != null)
-                    borderColorChangedEventHandlerDelegate(this, null);
+                if (borderStyleChangedEventHandlerDelegate != null)
+                    borderStyleChangedEventHandlerDelegate(this, null);
             }
         }
 
