@@ -123,7 +123,6 @@ namespace MinoNex
         #region Proprietà
         public enum enumDirection { Decrease, Increase };
         [PropertyOrder(2)]
-        [Editor(typeof(KnxSetPoint.CommObjectSelector_SetPoint), typeof(UITypeEditor))]
         [BrowsableAttribute(true)]
         [GlobalizedPropertyAttribute(CategoryId = "KnxDataCategory", DisplayNameId = "DecimalStep.DisplayName", DescriptionId = "DecimalStep.Description")]
         public float DecimalStep
@@ -153,7 +152,6 @@ namespace MinoNex
         private EventHandler decimalStepChangedEventHandlerDelegate;
 
         [PropertyOrder(3)]
-        [Editor(typeof(KnxSetPoint.CommObjectSelector_SetPoint), typeof(UITypeEditor))]
         [BrowsableAttribute(true)]
         [GlobalizedPropertyAttribute(CategoryId = "KnxDataCategory", DisplayNameId = "Direction.DisplayName", DescriptionId = "Direction.Description")]
         public enumDirection Direction
