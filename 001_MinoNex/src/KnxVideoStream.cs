@@ -1054,9 +1054,9 @@ namespace MinoNex
 			}
 			get
 			{
-				// This returns Size.ToString(), such as "{Width=640, Height=480}", and not the
-				// "640 x 480" form that the setter parses and the drop-down list shows.
-				return this.Size.ToString();
+				// This returns the "640 x 480" form that the setter parses and the drop-down list
+				// shows.
+				return this.Size.Width.ToString() + " x " + this.Size.Height.ToString();
 			}
 		}
     [Browsable(false)]
