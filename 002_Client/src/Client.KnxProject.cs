@@ -419,8 +419,8 @@ namespace Client
 		}
 		/// <summary>
 		/// Writes knxDataSet to DbName, asking for a file first when DbName is empty. Returns false
-		/// only when that dialog is cancelled. Table failures are reported by a message, and the
-		/// method still returns true.
+		/// when that dialog is cancelled. Table failures are reported by a message, and the
+		/// method then returns false.
 		/// </summary>
 		private bool SaveProject()
 		{
@@ -689,12 +689,13 @@ namespace Client
 				// update comm objects group addresses
 				daCommObjectsGroupAddresses.Update(knxDataSet.CommObjects_GroupAddresses);
 
-				// The message appears after all tables have been attempted, and the method still
-				// reports success.
+				// The message appears after all tables have been attempted, and the method then
+				// reports failure.
 				if (dbFailure)
 				{
 					MessageBox.Show(GetStringResource("Mesg_Err_DbFailure",
 					                                  "Probabile DB errato. Eseguire la compattazione e riprovare"));
+					return false;
 				}
 			}
 			return true;
