@@ -475,7 +475,7 @@ namespace Client
                 case KnxControlType.Home:
                     #region KnxLink
                     // Every kind in this group is cast to KnxLink and must derive from it. This
-                    // inner SuspendLayout has no matching ResumeLayout in this method.
+                    // inner SuspendLayout is matched by a ResumeLayout at the end of this case.
                     MinoNex.KnxLink knxLink = (MinoNex.KnxLink)control;
                     knxLink.SuspendLayout();
 
@@ -562,6 +562,7 @@ namespace Client
                                 knxLink_ValueChanged(knxLink, null);                                                    
                             break;
                     }
+                    knxLink.ResumeLayout();
                     break;
                     #endregion
                 // ----------------------------------------------------------------------
