@@ -199,6 +199,8 @@ namespace Client
                     groupAddressesTableAdapter.Update(knxLibraryDataSet.GroupAddresses);
                     controlsTableAdapter.Update(knxLibraryDataSet.Controls);
                     propertiesTableAdapter.Update(knxLibraryDataSet.Properties);
+                    commObjects_GroupAddressesTableAdapter.Update(knxLibraryDataSet.CommObjects_GroupAddresses);
+                    loghTableAdapter.Update(knxLibraryDataSet.Logs);
                     scenesTableAdapter.Update(knxLibraryDataSet.Scenes);
                     try
                     {
