@@ -108,8 +108,9 @@ namespace Client
             {
                 try
                 {
+                    int previousIndex = findStringIndex;
                     findStringIndex = comboBox_PropertyGrid.FindString(control.Name, findStringIndex);
-                    if (findStringIndex >= 0)
+                    if (findStringIndex > previousIndex)
                     {
                         if ((String)comboBox_PropertyGrid.Items[findStringIndex] == control.Name)
                         {
@@ -117,9 +118,12 @@ namespace Client
                         }
                     }
                     else
+                    {
+                        findStringIndex = -1;
                         break;
+                    }
                 }
-                catch { }
+                catch { findStringIndex = -1; break; }
             }
             if (findStringIndex >= 0)
             {
@@ -384,8 +388,9 @@ namespace Client
                         }
                     }
                 }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
