@@ -114,13 +114,14 @@ namespace Client
                     adapter11.Connection = conn1;
 
                     // A failed fill is retried once from a cleared DataSet. After the second
-                    // failure the method returns without building any pages.
+                    // failure the error goes to the outer handler, without building any pages.
                     int attempts = 0;
                     do
                     {
                         knxDataSet.Clear();
                         try
                         {
+                            if (conn1.State == ConnectionState.Closed) conn1.Open();
                             // Constraints are off while filling, so rows can load even when
                             // related rows are not in the DataSet yet. The fill order below still
                             // follows the table dependencies.
@@ -187,7 +188,7 @@ namespace Client
                             // The first failure loops again and the second ends the load.
                             if (++attempts > 1)
                             {
-                                return;
+                                throw;
                             }
                         }
                         finally
@@ -325,6 +326,7 @@ namespace Client
                 // Any load failure resets the DataSet, tabs, file name and title, so no
                 // half-loaded project stays open.
                 MessageBox.Show(e.Message);
+                this.ResumeLayout();
                 knxDataSet.Reset();
                 tabControl1.Controls.Clear();
                 DbName = "";
@@ -521,12 +523,13 @@ namespace Client
                 {
                     string[] address = match.Groups[3].Value.Split('/');
                     KnxDataSet.GroupAddressesRow[] row = null;
-                    // An address field with fewer than two slashes leaves row null, so the line
-                    // adds nothing.
-                    if (address.Length >= 3)
-                        row = (KnxDataSet.GroupAddressesRow[])knxDataSet.GroupAddresses.Select("GroupNum = " + address[0] +
-                                                                                                " AND IntermediateGroupNum = " + address[1] +
-                                                                                                " AND AddressNum = " + address[2]);
+                    // An address field with fewer than two slashes, or with parts that are not
+                    // integers, leaves row null, so the line adds nothing.
+                    int addrMain, addrMiddle, addrSub;
+                    if (address.Length >= 3 && int.TryParse(address[0], out addrMain) && int.TryParse(address[1], out addrMiddle) && int.TryParse(address[2], out addrSub))
+                        row = (KnxDataSet.GroupAddressesRow[])knxDataSet.GroupAddresses.Select("GroupNum = " + addrMain +
+                                                                                                " AND IntermediateGroupNum = " + addrMiddle +
+                                                                                                " AND AddressNum = " + addrSub);
                     if (row != null)
                     {
                         // A new address, or one without a datapoint type, goes through the create
