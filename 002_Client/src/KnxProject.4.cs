@@ -136,7 +136,7 @@ namespace Client
             }
             else if (control is KnxSerialTransmit)
             {
-                if ((((KnxLink)control).Icon != null))
+                if ((((KnxSerialTransmit)control).Icon != null))
                 {
                     if (((KnxSerialTransmit)control).Icon is System.Drawing.Icon)
                         pictureBoxUpLeft.Image = ((System.Drawing.Icon)((KnxSerialTransmit)control).Icon).ToBitmap();
@@ -284,6 +284,7 @@ namespace Client
             PropertyGrid1.SelectedObject = p;
 
             int index = -1;
+            int firstIndex = -1;
             // FindString matches by prefix, so "Page1" can find "Page10". On a non-exact hit,
             // continue goes back through the always-true loop and searches again from that index,
             // until an exact name is found or none remains.
@@ -296,6 +297,13 @@ namespace Client
                     {
                         if ((string)comboBox_PropertyGrid.Items[index] != p.Name)
                         {
+                            if (firstIndex < 0)
+                                firstIndex = index;
+                            else if (index == firstIndex)
+                            {
+                                index = -1;
+                                break;
+                            }
                             continue;
                         }
                     }
