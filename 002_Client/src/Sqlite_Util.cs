@@ -354,6 +354,11 @@ namespace Client
                 MessageBox.Show(exc.Message);
                 b = false;
             }
+            catch (System.UnauthorizedAccessException exc)
+            {
+                MessageBox.Show(exc.Message);
+                b = false;
+            }
 
             return b;
         }
