@@ -295,13 +295,12 @@ namespace MinoNex
 			get { return commObject; }
 			set {
 				if ( commObject != value ) {
-					commObject = value;
 					// A null name unlinks the object and leaves the range unchanged.
 					if(value != null){
 						// find row in CommObjects
 						DataRow[] rows = CommObjects.Select("Name='"+value.Replace("'", "''")+"'");
-						// Zero rows or several rows with that name throw, and commObject already
-						// holds the new name when they do.
+						// Zero rows or several rows with that name throw, and commObject keeps
+						// its old name.
 						if(rows.Length != 1)
 							throw new Exception("KnxDataNumeric: invalid CommObject.");
 						DataRow row = rows[0];
@@ -331,6 +330,7 @@ namespace MinoNex
 						else if(maximum < m_Value)
 							m_Value = maximum;
 					}
+					commObject = value;
 					if ( commObjectChangedEventHandlerDelegate!=null )
 						commObjectChangedEventHandlerDelegate.Invoke(this, EventArgs.Empty);
 				}
