@@ -824,9 +824,6 @@ namespace MinoNex
             get { return base.Text; }
             set
             {
-                // Assigning base.Text raises OnTextChanged, which already calls
-                // textChangedEventHandlerDelegate. The call below calls it a second time, so
-                // TextChanged handlers run twice per assignment.
                 base.Text = value;
                 SetSize();
                 Refresh();
@@ -1593,7 +1590,7 @@ namespace MinoNex
             if( Text != null && Text.Length > 0 )
             {
                 Rectangle R = new Rectangle();
-                // With no pictures at all, the caption gets the whole paint rectangle and
+                // With no pictures at all, the caption gets the whole client rectangle and
                 // AddText's alignment places it.
                 if( m_ImageOn == null && m_ImageOff == null )
                 {
@@ -1861,11 +1858,6 @@ namespace MinoNex
         protected override void OnTextChanged( EventArgs e )
         {
             base.OnTextChanged( e );
-
-            if( textChangedEventHandlerDelegate != null )
-            {
-                textChangedEventHandlerDelegate( this, e );
-            }
         }
         #endregion
 
