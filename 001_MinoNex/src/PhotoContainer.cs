@@ -391,10 +391,10 @@ namespace MinoNex
 					new Size(	this.Width - PhotoContainer.PBX_Displacement, 
 								this.Height - PhotoContainer.PBX_Displacement);
 
-				// The outline follows the clip rectangle, so a partial repaint outlines only the
-				// invalidated area. On a full 181x186 repaint it is 180x185 from (0,0), and the
-				// 1px pen's last column lands at x=180, inside the control.
-				g.DrawRectangle(pen, pea.ClipRectangle.X, pea.ClipRectangle.Y, pea.ClipRectangle.Width - PhotoContainer.PBX_Displacement + 1, pea.ClipRectangle.Height - PhotoContainer.PBX_Displacement + 1);
+				// The outline follows the control's edges, also on a partial repaint. On a 181x186
+				// control it is 180x185 from (0,0), and the 1px pen's last column lands at x=180,
+				// inside the control.
+				g.DrawRectangle(pen, 0, 0, this.ClientSize.Width - PhotoContainer.PBX_Displacement + 1, this.ClientSize.Height - PhotoContainer.PBX_Displacement + 1);
 			}
 		}
 		#endregion
