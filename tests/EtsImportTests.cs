@@ -105,7 +105,8 @@ namespace Tests
                     "2/3/0 (Energy counter)|Heating|Meter|2|3|0|13|Uncertain (4 Byte)",
                     "3/0/0 (Message)|Display|Text|3|0|0|16|EIS 15 'Character String' (14 Byte)" },
                     Rows(w.Data.GroupAddresses, "Name,GroupName,IntermediateGroupName,GroupNum,IntermediateGroupNum,AddressNum,DatapointType,DataFormat"));
-                // The file's first line (the project name) and the line without tabs (1/0/9) match no pattern and are skipped.
+                // The file's first line (the project name) and the line without tabs (1/0/9) match no pattern and are skipped;
+                // so is the line whose address is not a number (1/0/x).
                 Assert.Empty(w.Data.GroupAddresses.Select("AddressNum = 9"));
                 Assert.Equal(Rows(w.Data.GroupAddresses, "Name,DatapointType"), Rows(w.Data.CommObjects, "Name,DatapointType"));
                 Assert.All(w.Data.CommObjects_GroupAddresses.Select(), l => Assert.Equal(((KnxDataSet.CommObjects_GroupAddressesRow)l).CommObjectsRow.Name, ((KnxDataSet.CommObjects_GroupAddressesRow)l).GroupAddressesRow.Name));

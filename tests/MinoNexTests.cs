@@ -132,7 +132,7 @@ namespace Tests
             {
                 int changed = 0;
                 dimmer.ValueChanged += delegate { changed++; };
-                dimmer.CommObjects = CommObjects("signed", 6);
+                dimmer.CommObjects = CommObjects("signed", 6, "counter", 13);
                 dimmer.CommObject = "signed";
                 Assert.Equal(-128f, dimmer.Minimum);
                 Assert.Equal(127f, dimmer.Maximum);
@@ -143,6 +143,12 @@ namespace Tests
                 Assert.Equal(dimmer.Width - 12, Thumb(dimmer));
                 dimmer.Value = -500;
                 Assert.Equal(11, Thumb(dimmer));
+
+                // A 4-byte signed object takes the whole 32-bit range; a name with no row is refused and not kept.
+                dimmer.CommObject = "counter";
+                Assert.Equal((float)int.MaxValue, dimmer.Maximum);
+                Assert.ThrowsAny<Exception>(() => dimmer.CommObject = "missing");
+                Assert.Equal("counter", dimmer.CommObject);
             }
         }
 

@@ -138,6 +138,7 @@ namespace Tests
         [Fact]
         public void CloseAndExitAskAsWrittenAndResetTheWorkspace()
         {
+            using (new BesideProgram("KnxFiles"))
             using (Window w = new Window())
             {
                 w.Drop(w.AddPage(), w.Item("Switch"), 10, 10);
@@ -146,6 +147,15 @@ namespace Tests
                 Assert.Equal(new[] { "| Yes No" }, Run(w, "closeToolStripMenuItem_Click", Dialogs.Button(DialogResult.No)));
                 Assert.Equal(2, Run(w, "closeToolStripMenuItem_Click", Dialogs.Button(DialogResult.Yes), Dialogs.Button(DialogResult.Cancel)).Count);
                 Assert.Equal(1, w.Tabs.TabCount);
+
+                // A save that fails (the project file has lost its tables) shows its message, and the close stops.
+                string broken = Files.Temp("broken.sdf");
+                Assert.Single(Run(w, "saveToolStripMenuItem_Click", Dialogs.FileName(broken)));
+                File.WriteAllBytes(broken, new byte[0]);
+                w.AddPage();
+                Assert.Equal(new[] { "| Yes No", "Project Modified|Project Modified Yes No Cancel", "| OK" },
+                             Run(w, "closeToolStripMenuItem_Click", Dialogs.Button(DialogResult.Yes), Dialogs.Button(DialogResult.Yes), Dialogs.Button(DialogResult.OK)));
+                Assert.Equal(2, w.Tabs.TabCount);
 
                 // Closing the window with unsaved changes asks; Cancel keeps it open.
                 Dialogs d;

@@ -92,6 +92,17 @@ namespace Tests
                 Assert.Empty(w.Data.Pages.Select("Name = 'Page0'"));
                 w.AddPage();
                 Assert.Equal("Page0", w.Tabs.TabPages[1].Text);
+
+                // The name list keeps "Kitchen" after a rename to "Kit": a click on that page finds only a
+                // longer name and returns without selecting one.
+                using (new Dialogs(Dialogs.Type("Kit")))
+                    w.Click("RenamePage_Click");
+                ComboBox names = Priv.Get<ComboBox>(w.Form, "comboBox_PropertyGrid");
+                Assert.Equal("Kitchen", names.Items[0]);
+                System.Threading.Thread click = new System.Threading.Thread(() => Priv.Call(w.Form, "Page_Click", w.Page(0), EventArgs.Empty)) { IsBackground = true };
+                click.Start();
+                Assert.True(click.Join(10000));
+                Assert.Equal(0, names.SelectedIndex);
             }
         }
     }
