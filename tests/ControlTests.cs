@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 3, 4, 5, 7 and 21: placing, editing, moving, copying and deleting controls.</summary>
+    /// <summary>Placing, editing, moving, copying and deleting controls.</summary>
     public class ControlTests
     {
         static void Menu(Window w, string item)

@@ -13,7 +13,7 @@ using Ce = Client.KnxDataSetTableAdapters;
 
 namespace Tests
 {
-    /// <summary>The data layer: Sqlite_Util's four jobs, and an .sdf file made by CreateDb converted to .sqlite.</summary>
+    /// <summary>The data layer: Sqlite_Util creating, saving and reading .sqlite projects, and an .sdf file made by CreateDb converted to .sqlite.</summary>
     public class DataLayerTests
     {
         static readonly Type Util = Priv.ClientType("Sqlite_Util");

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 14: ETS Data > load .esf file, and ETS Data > show group addresses.</summary>
+    /// <summary>ETS Data > load .esf file, and ETS Data > show group addresses.</summary>
     public class EtsImportTests
     {
         /// <summary>

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 2: each MinoNex control family computes what it shows from the input it gets.</summary>
+    /// <summary>Each MinoNex control family computes what it shows from the input it gets.</summary>
     public class MinoNexTests : IDisposable
     {
         readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;

@@ -42,7 +42,7 @@ namespace Tests
         }
     }
 
-    /// <summary>Jobs 10, 11, 12, 13 and 15: save, save as, open, close and exit, the control library, compact.</summary>
+    /// <summary>Save, save as, open, close and exit, the control library, compact.</summary>
     public class ProjectFileTests
     {
         static List<string> Run(Window w, string handler, params Action<Form>[] answers)

@@ -13,8 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 6, 8, 9, 16, 17, 18, 19 and 20: align, spacing and undo/redo; copy and paste of pages; page
-    /// format; default folders; view toggles; about box; sounds; translations.
+    /// Align, spacing and undo/redo; copy and paste of pages; page format; default folders; view toggles; about box; sounds; translations.
     /// </summary>
     public class ToolsTests
     {

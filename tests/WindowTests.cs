@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 1 and 2: the program starts, and pages are added, renamed and removed.</summary>
+    /// <summary>The program starts, and pages are added, renamed and removed.</summary>
     public class WindowTests
     {
         [Fact]
