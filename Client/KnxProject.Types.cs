@@ -152,7 +152,7 @@ namespace Client
 
         }
 
-#if false // duplicate of enumControlsAlignment in KnxProject.19.cs, the copy that stays in
+#if false // duplicate of enumControlsAlignment in KnxProject.LayoutTools.cs, the copy that stays in
         private enum enumControlsAlignment
         {
             HorizontalTop = 0,

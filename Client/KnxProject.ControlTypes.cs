@@ -11,7 +11,7 @@ namespace Client
 {
 	public partial class KnxProject : System.Windows.Forms.Form
 	{
-#if false // duplicate of KnxControlType in KnxProject.2.Designer.cs, whose values match CreateDb's seeds; this copy stays out
+#if false // duplicate of KnxControlType in KnxProject.Types.cs, whose values match CreateDb's seeds; this copy stays out
 		// Base Data Point Type
 		enum KnxControlType
 		{
