@@ -143,7 +143,7 @@ namespace Client
         private System.Drawing.Color PasteColor = System.Drawing.Color.Empty;
         private System.Drawing.Point PageClickPasteLocation;
         private System.Drawing.Point ControlClickPasteLocation;
-        private RTS_TabPage[] PageNameToCopy = null;
+        private RTS_TabPage[] PagesToCopy = null;
 
         // Mouse editing, alignment, undo and redo
         private System.Collections.ArrayList UndoCollection;

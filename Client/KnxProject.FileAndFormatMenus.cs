@@ -162,8 +162,8 @@ namespace Client
                                     // on.
                                     myCommand = new SqlCeCommand("select count(*) from INFORMATION_SCHEMA.INDEXES where INDEX_NAME=N'UQ__Scenes__00000000000000B4'");
                                     myCommand.Connection = conn1;
-                                    int octps = (int)(myCommand.ExecuteScalar());
-                                    if (octps > 0)
+                                    int uniqueIndexCount = (int)(myCommand.ExecuteScalar());
+                                    if (uniqueIndexCount > 0)
                                     {
                                         myCommand.CommandText = "ALTER TABLE Scenes DROP CONSTRAINT UQ__Scenes__00000000000000B4";
                                         myCommand.ExecuteNonQuery();
@@ -496,11 +496,11 @@ namespace Client
                 DeleteDataTableRows(knxDataSet.CommObjects);
             }
 
-            bool ask = false;
+            bool automaticDatapointType = false;
 
             // Yes picks GetDatapointTypeAutomatically for every line, and No picks
             // GetDatapointType.
-            if (MessageBox.Show("Would you load DatapointType automatically?", "Load Datapoint", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ask = true; else  ask = false;
+            if (MessageBox.Show("Would you load DatapointType automatically?", "Load Datapoint", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) automaticDatapointType = true; else  automaticDatapointType = false;
 
 
             string fileName = openEsf.FileName;
@@ -538,7 +538,7 @@ namespace Client
                         {
                             KnxDataSet.GroupAddressesRow gaRow = knxDataSet.GroupAddresses.NewGroupAddressesRow();
                             int dtpType;
-                            if(ask)
+                            if(automaticDatapointType)
                             dtpType = GetDatapointTypeAutomatically(match);
                             else
                             dtpType = GetDatapointType(match);

@@ -172,18 +172,18 @@ namespace Client
 								{
 									if (arrayIndex.Count > 0)
 									{
-										bool ll = false;
+										bool inserted = false;
 										for (int j = 0; j < arrayIndex.Count; j++)
 										{
 											if (nCtrl.Location.X < (int)arrayPoint[j])
 											{
 												arrayIndex.Insert(j, i);
 												arrayPoint.Insert(j, nCtrl.Location.X);
-												ll = true;
+												inserted = true;
 												break;
 											}
 										}
-										if (!ll)
+										if (!inserted)
 										{
 											arrayIndex.Add(i);
 											arrayPoint.Add(nCtrl.Location.X);
@@ -263,18 +263,18 @@ namespace Client
 								{
 									if (arrayIndex.Count > 0)
 									{
-										bool ll = false;
+										bool inserted = false;
 										for (int j = 0; j < arrayIndex.Count; j++)
 										{
 											if (nCtrl.Location.Y < (int)arrayPoint[j])
 											{
 												arrayIndex.Insert(j, i);
 												arrayPoint.Insert(j, nCtrl.Location.Y);
-												ll = true;
+												inserted = true;
 												break;
 											}
 										}
-										if (!ll)
+										if (!inserted)
 										{
 											arrayIndex.Add(i);
 											arrayPoint.Add(nCtrl.Location.Y);
@@ -571,30 +571,30 @@ namespace Client
 			}
 
 			KnxDataSetCopia = (KnxDataSet)knxDataSet.Copy();
-			// we delete all elements of PageNameToCopy
+			// we delete all elements of PagesToCopy
 			//
-			if (PageNameToCopy != null)
+			if (PagesToCopy != null)
 			{
-				if (PageNameToCopy.Length > 0)
+				if (PagesToCopy.Length > 0)
 				{
-					for (int i = 0; i < PageNameToCopy.Length; i++)
+					for (int i = 0; i < PagesToCopy.Length; i++)
 					{
-						PageNameToCopy[i] = null;
+						PagesToCopy[i] = null;
 					}
 				}
 			}
-			// we create the PageNameToCopyArray Size
+			// we create the PagesToCopy array
 			//
-			PageNameToCopy = new RTS_TabPage[this.tabControl1.TabCount];
+			PagesToCopy = new RTS_TabPage[this.tabControl1.TabCount];
 			// we copy the tabPage array names [MUST be the same number of pages collected in=> knxDataSet
 			//
-			for (int i = 0; i < PageNameToCopy.Length; i++)
+			for (int i = 0; i < PagesToCopy.Length; i++)
 			{
-				PageNameToCopy[i] = new RTS_TabPage();
-				PageNameToCopy[i] = (RTS_TabPage)this.tabControl1.TabPages[i].Controls[0];
+				PagesToCopy[i] = new RTS_TabPage();
+				PagesToCopy[i] = (RTS_TabPage)this.tabControl1.TabPages[i].Controls[0];
 			}
 
-			if (KnxDataSetCopia == null || PageNameToCopy == null)
+			if (KnxDataSetCopia == null || PagesToCopy == null)
 			{
 				MessageBox.Show(GetStringResource("Mesg_Err_PageUnselected", "Pagina non selezionata"));
 				return;
@@ -607,7 +607,7 @@ namespace Client
 
 			// controlli
 			//
-			if (rtsPageTab == null || KnxDataSetCopia == null || PageNameToCopy == null)
+			if (rtsPageTab == null || KnxDataSetCopia == null || PagesToCopy == null)
 			{
 				MessageBox.Show(GetStringResource("Mesg_Err_PageUnselected", "Pagina non selezionata"));
 				return;
@@ -631,7 +631,7 @@ namespace Client
 
 			// otteniamo i dati presenti per quella pagina memorizzata
 			//
-			KnxDataSet.PagesRow[] pagina = (KnxDataSet.PagesRow[])KnxDataSetCopia.Pages.Select("Name = '" + PageNameToCopy[idx].Name.Replace("'", "''") + "'");
+			KnxDataSet.PagesRow[] pagina = (KnxDataSet.PagesRow[])KnxDataSetCopia.Pages.Select("Name = '" + PagesToCopy[idx].Name.Replace("'", "''") + "'");
 			if (pagina.Length != 1)
 			{
 				MessageBox.Show(GetStringResource("Mesg_Err_PageUnselected", "Pagina non selezionata"));
@@ -650,20 +650,20 @@ namespace Client
 			}
 #endif
 
-			for (int ix = 0; ix < PageNameToCopy[idx].Controls.Count; ix++)
+			for (int ix = 0; ix < PagesToCopy[idx].Controls.Count; ix++)
 			{
 				// controlliamo che l'ID da copiare sia presente nei controlli caricati
 				//
-				KnxDataSet.ControlsRow[] controllo = (KnxDataSet.ControlsRow[])KnxDataSetCopia.Controls.Select("Name = '" + PageNameToCopy[idx].Controls[ix].Name.Replace("'", "''") + "'");
+				KnxDataSet.ControlsRow[] controllo = (KnxDataSet.ControlsRow[])KnxDataSetCopia.Controls.Select("Name = '" + PagesToCopy[idx].Controls[ix].Name.Replace("'", "''") + "'");
 				if (controllo.Length == 1)
 				{
-					Point pPaste = new Point(PageNameToCopy[idx].Controls[ix].Location.X, PageNameToCopy[idx].Controls[ix].Location.Y);
+					Point pPaste = new Point(PagesToCopy[idx].Controls[ix].Location.X, PagesToCopy[idx].Controls[ix].Location.Y);
 
 					CopyControl(
 						   KnxDataSetCopia,
 						   knxDataSet,
 						   rtsPageTab,
-						   PageNameToCopy[idx].Controls[ix],
+						   PagesToCopy[idx].Controls[ix],
 						   pPaste,
 						   false
 						   );
@@ -673,9 +673,9 @@ namespace Client
 
 #if (!PocketPC)
 			if (includeThisImageToo)
-				rtsPageTab.BackgroundImage = PageNameToCopy[idx].BackgroundImage;
+				rtsPageTab.BackgroundImage = PagesToCopy[idx].BackgroundImage;
 			else
-				rtsPageTab.BackColor = PageNameToCopy[idx].BackColor;
+				rtsPageTab.BackColor = PagesToCopy[idx].BackColor;
 #endif
 		}
 
@@ -888,18 +888,18 @@ namespace Client
 					{
 						if (arrayIndex.Count > 0)
 						{
-							bool ll = false;
+							bool inserted = false;
 							for (int j = 0; j < arrayIndex.Count; j++)
 							{
 								if (nCtrl.Location.X < (int)arrayPoint[j])
 								{
 									arrayIndex.Insert(j, i);
 									arrayPoint.Insert(j, nCtrl.Location.X);
-									ll = true;
+									inserted = true;
 									break;
 								}
 							}
-							if (!ll)
+							if (!inserted)
 							{
 								arrayIndex.Add(i);
 								arrayPoint.Add(nCtrl.Location.X);
@@ -993,18 +993,18 @@ namespace Client
 					{
 						if (arrayIndex.Count > 0)
 						{
-							bool ll = false;
+							bool inserted = false;
 							for (int j = 0; j < arrayIndex.Count; j++)
 							{
 								if (nCtrl.Location.Y < (int)arrayPoint[j])
 								{
 									arrayIndex.Insert(j, i);
 									arrayPoint.Insert(j, nCtrl.Location.Y);
-									ll = true;
+									inserted = true;
 									break;
 								}
 							}
-							if (!ll)
+							if (!inserted)
 							{
 								arrayIndex.Add(i);
 								arrayPoint.Add(nCtrl.Location.Y);

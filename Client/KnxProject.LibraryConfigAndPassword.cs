@@ -65,7 +65,7 @@ namespace Client
                 Client.KnxDataSetTableAdapters.PropertiesTableAdapter         propertiesTableAdapter         = new Client.KnxDataSetTableAdapters.PropertiesTableAdapter();
                 Client.KnxDataSetTableAdapters.GroupAddressesTableAdapter     groupAddressesTableAdapter     = new Client.KnxDataSetTableAdapters.GroupAddressesTableAdapter();
                 Client.KnxDataSetTableAdapters.CommObjects_GroupAddressesTableAdapter commObjects_GroupAddressesTableAdapter = new Client.KnxDataSetTableAdapters.CommObjects_GroupAddressesTableAdapter();
-                Client.KnxDataSetTableAdapters.LogsTableAdapter loghTableAdapter = new Client.KnxDataSetTableAdapters.LogsTableAdapter();
+                Client.KnxDataSetTableAdapters.LogsTableAdapter logsTableAdapter = new Client.KnxDataSetTableAdapters.LogsTableAdapter();
                 Client.KnxDataSetTableAdapters.ScenesTableAdapter scenesTableAdapter = new Client.KnxDataSetTableAdapters.ScenesTableAdapter();
                 Client.KnxDataSetTableAdapters.SoundsTableAdapter soundsTableAdapter = new Client.KnxDataSetTableAdapters.SoundsTableAdapter();
 
@@ -78,7 +78,7 @@ namespace Client
                 propertiesTableAdapter.Connection         = dbConnection;
                 groupAddressesTableAdapter.Connection     = dbConnection;
                 commObjects_GroupAddressesTableAdapter.Connection = dbConnection;
-                loghTableAdapter.Connection = dbConnection;
+                logsTableAdapter.Connection = dbConnection;
                 scenesTableAdapter.Connection = dbConnection;
                 soundsTableAdapter.Connection = dbConnection;
 
@@ -93,7 +93,7 @@ namespace Client
                 propertiesTableAdapter.Fill(knxLibraryDataSet.Properties);
                 groupAddressesTableAdapter.Fill(knxLibraryDataSet.GroupAddresses);
                 commObjects_GroupAddressesTableAdapter.Fill(knxLibraryDataSet.CommObjects_GroupAddresses);
-                loghTableAdapter.Fill(knxLibraryDataSet.Logs);
+                logsTableAdapter.Fill(knxLibraryDataSet.Logs);
                 try
                 {
                     dbConnection.Open();
@@ -176,7 +176,7 @@ namespace Client
                     Client.KnxDataSetTableAdapters.PropertiesTableAdapter propertiesTableAdapter = new Client.KnxDataSetTableAdapters.PropertiesTableAdapter();
                     Client.KnxDataSetTableAdapters.GroupAddressesTableAdapter groupAddressesTableAdapter = new Client.KnxDataSetTableAdapters.GroupAddressesTableAdapter();
                     Client.KnxDataSetTableAdapters.CommObjects_GroupAddressesTableAdapter commObjects_GroupAddressesTableAdapter = new Client.KnxDataSetTableAdapters.CommObjects_GroupAddressesTableAdapter();
-                    Client.KnxDataSetTableAdapters.LogsTableAdapter loghTableAdapter = new Client.KnxDataSetTableAdapters.LogsTableAdapter();
+                    Client.KnxDataSetTableAdapters.LogsTableAdapter logsTableAdapter = new Client.KnxDataSetTableAdapters.LogsTableAdapter();
                     Client.KnxDataSetTableAdapters.ScenesTableAdapter scenesTableAdapter = new Client.KnxDataSetTableAdapters.ScenesTableAdapter();
                     Client.KnxDataSetTableAdapters.SoundsTableAdapter soundsTableAdapter = new Client.KnxDataSetTableAdapters.SoundsTableAdapter();
 
@@ -188,7 +188,7 @@ namespace Client
                     propertiesTableAdapter.Connection   = dbConnection;
                     groupAddressesTableAdapter.Connection = dbConnection;
                     commObjects_GroupAddressesTableAdapter.Connection = dbConnection;
-                    loghTableAdapter.Connection = dbConnection;
+                    logsTableAdapter.Connection = dbConnection;
                     scenesTableAdapter.Connection = dbConnection;
                     soundsTableAdapter.Connection = dbConnection;
 
@@ -200,7 +200,7 @@ namespace Client
                     controlsTableAdapter.Update(knxLibraryDataSet.Controls);
                     propertiesTableAdapter.Update(knxLibraryDataSet.Properties);
                     commObjects_GroupAddressesTableAdapter.Update(knxLibraryDataSet.CommObjects_GroupAddresses);
-                    loghTableAdapter.Update(knxLibraryDataSet.Logs);
+                    logsTableAdapter.Update(knxLibraryDataSet.Logs);
                     scenesTableAdapter.Update(knxLibraryDataSet.Scenes);
                     try
                     {
@@ -639,19 +639,19 @@ namespace Client
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                string temptFilename = DbFileName + ".tmp";
-                if (File.Exists(temptFilename))
-                    File.Delete(temptFilename);
+                string tempFilename = DbFileName + ".tmp";
+                if (File.Exists(tempFilename))
+                    File.Delete(tempFilename);
 
                 SqlCeEngine en = new SqlCeEngine("Data Source = " + DbFileName);
-                en.Compact("Data Source = " + temptFilename);
+                en.Compact("Data Source = " + tempFilename);
                 en.Dispose();
 
                 if (File.Exists(DbFileName + ".old"))
                     File.Delete(DbFileName + ".old");
 
                 File.Move(DbFileName, DbFileName + ".old");
-                File.Move(temptFilename, DbFileName);
+                File.Move(tempFilename, DbFileName);
 
                 bret = true;
             }

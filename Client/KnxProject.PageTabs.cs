@@ -436,15 +436,15 @@ namespace Client
         void AlignDbLibraryAllPagesControls()
         {
             RTS_TabPage tabPage = null;
-            bool overFunded = false;
+            bool anyPageOverflowed = false;
             for (int k = 0; k < tabControl1.TabPages.Count; k++)
             {
                 tabPage = (RTS_TabPage)tabControl1.TabPages[k].Controls[0];
                 // Every page is aligned even after one has overflowed. The |= only collects
                 // whether any page did.
-                overFunded |= AlignDbLibraryPageControls(tabPage);
+                anyPageOverflowed |= AlignDbLibraryPageControls(tabPage);
             }
-            if (overFunded == true)
+            if (anyPageOverflowed == true)
             {
                 MessageBox.Show (GetStringResource("Mesg_WarningControlsOverwritten", "WARNING: Controls Overwritten"), 
                     "",

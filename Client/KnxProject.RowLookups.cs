@@ -743,15 +743,15 @@ namespace Client
             }
 
             /*------------  Extract GroupAddress values--------------{*/
-            string[] strinStringTemp = groupAddress.Split('/');
+            string[] addressParts = groupAddress.Split('/');
             // Only the three-level main/middle/sub form is accepted. For example, "1/2/3" passes,
             // but "1/2" and "1/2/3/4" both throw.
-            if (strinStringTemp.Length != 3)
+            if (addressParts.Length != 3)
             {
                 throw new Exception(GetStringResource("Mesg_Err_GroupAddressBad", "Bad GroupAddress !") + "(" + groupAddress + ")");
             }
             int dummy;
-            foreach (string stringTemp in strinStringTemp)
+            foreach (string stringTemp in addressParts)
             {
                 // Each part must parse as an int, so the parts are safe to splice into the numeric
                 // filter below. Negative or out-of-range numbers still pass this check.
@@ -762,7 +762,7 @@ namespace Client
             }
             /*--------------------------------}*/
 
-            KnxDataSet.GroupAddressesRow[] tempArray = (KnxDataSet.GroupAddressesRow[])knxDataSet.GroupAddresses.Select("GroupNum=" + strinStringTemp[0] + " AND IntermediateGroupNum=" + strinStringTemp[1] + " AND AddressNum=" + strinStringTemp[2]);
+            KnxDataSet.GroupAddressesRow[] tempArray = (KnxDataSet.GroupAddressesRow[])knxDataSet.GroupAddresses.Select("GroupNum=" + addressParts[0] + " AND IntermediateGroupNum=" + addressParts[1] + " AND AddressNum=" + addressParts[2]);
 
             if (tempArray.Length != 1)
             {

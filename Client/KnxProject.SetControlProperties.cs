@@ -338,13 +338,13 @@ namespace Client
             // Otherwise the two sides are swapped, so 200x30 set vertical becomes 30x200.
             if (control is KnxDataSliderBase)
             {
-                KnxDataSliderBase dknDataSlider = (KnxDataSliderBase)control;
-                if (dknDataSlider.Orientation == Orientation.Vertical
-                        && dknDataSlider.Width > dknDataSlider.Height)
-                    dknDataSlider.Size = new Size(dknDataSlider.Height, dknDataSlider.Width);
-                else if (dknDataSlider.Orientation == Orientation.Horizontal
-                        && dknDataSlider.Width < dknDataSlider.Height)
-                    dknDataSlider.Size = new Size(dknDataSlider.Height, dknDataSlider.Width);
+                KnxDataSliderBase knxDataSliderBase = (KnxDataSliderBase)control;
+                if (knxDataSliderBase.Orientation == Orientation.Vertical
+                        && knxDataSliderBase.Width > knxDataSliderBase.Height)
+                    knxDataSliderBase.Size = new Size(knxDataSliderBase.Height, knxDataSliderBase.Width);
+                else if (knxDataSliderBase.Orientation == Orientation.Horizontal
+                        && knxDataSliderBase.Width < knxDataSliderBase.Height)
+                    knxDataSliderBase.Size = new Size(knxDataSliderBase.Height, knxDataSliderBase.Width);
             }
             #endregion           
 
@@ -652,13 +652,13 @@ namespace Client
             // width and height are swapped.
             if (control is KnxDataSliderBase)
             {
-                KnxDataSliderBase dknDataSlider = (KnxDataSliderBase)control;
-                if (dknDataSlider.Orientation == Orientation.Vertical
-                        && dknDataSlider.Width > dknDataSlider.Height)
-                    dknDataSlider.Size = new Size(dknDataSlider.Height, dknDataSlider.Width);
-                else if (dknDataSlider.Orientation == Orientation.Horizontal
-                        && dknDataSlider.Width < dknDataSlider.Height)
-                    dknDataSlider.Size = new Size(dknDataSlider.Height, dknDataSlider.Width);
+                KnxDataSliderBase knxDataSliderBase = (KnxDataSliderBase)control;
+                if (knxDataSliderBase.Orientation == Orientation.Vertical
+                        && knxDataSliderBase.Width > knxDataSliderBase.Height)
+                    knxDataSliderBase.Size = new Size(knxDataSliderBase.Height, knxDataSliderBase.Width);
+                else if (knxDataSliderBase.Orientation == Orientation.Horizontal
+                        && knxDataSliderBase.Width < knxDataSliderBase.Height)
+                    knxDataSliderBase.Size = new Size(knxDataSliderBase.Height, knxDataSliderBase.Width);
             }
             #endregion
         }

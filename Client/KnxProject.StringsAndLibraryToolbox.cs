@@ -606,13 +606,13 @@ namespace Client
         	case ((int)KnxProject.KnxControlType.Increase) :
         	case ((int)KnxProject.KnxControlType.Decrease) :
         	{
-        		string szAppBuitin = "";
+        		string controlName = "";
         		switch (controlType)
         		{
-        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3007) : szAppBuitin = "KnxDataSwitch_3007"; break;
-        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3008) : szAppBuitin = "KnxDataSwitch_3008"; break;
-        			case ((int)KnxProject.KnxControlType.Increase) : szAppBuitin = "Increase"; break;
-        			case ((int)KnxProject.KnxControlType.Decrease) : szAppBuitin = "Decrease"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3007) : controlName = "KnxDataSwitch_3007"; break;
+        			case ((int)KnxProject.KnxControlType.KnxDataSwitch_3008) : controlName = "KnxDataSwitch_3008"; break;
+        			case ((int)KnxProject.KnxControlType.Increase) : controlName = "Increase"; break;
+        			case ((int)KnxProject.KnxControlType.Decrease) : controlName = "Decrease"; break;
         		}
 						// ImageOn = Tasto Premuto, ImageOff = Tasto non premuto
 						properties = GetDBLibraryPropertiesRow(controlID, "ImageOn");
@@ -635,7 +635,7 @@ namespace Client
 						}
 						// Data switch and increase/decrease controls share the tab mapped for type
 						// 31.
-						toolBox1[KnxControType2ToolBox[31]].AddItem(szAppBuitin ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[31]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	}
 

@@ -261,17 +261,17 @@ namespace Client
 				soundsRow.Name = waveFilename;
 				knxDataSet.Sounds.AddSoundsRow(soundsRow);
 			}
-			object imageBytes = null;
+			object waveBytes = null;
 			try
 			{
 				// Open the stream
                 using (System.IO.FileStream fileStream = System.IO.File.OpenRead(waveFilename))
                 {
                     // Be sure to initialize the array to the right size
-                    imageBytes = new Byte[fileStream.Length];
-                    fileStream.Read((byte[])imageBytes, 0, (int)fileStream.Length);
+                    waveBytes = new Byte[fileStream.Length];
+                    fileStream.Read((byte[])waveBytes, 0, (int)fileStream.Length);
                 }
-				soundsRow.Data = (byte[])imageBytes;
+				soundsRow.Data = (byte[])waveBytes;
 			}
 			catch
 			{

@@ -15,11 +15,11 @@ namespace Client
         /// <summary>
         /// Handles every item of the control context menu. The do/while lets the Copy Color branch
         /// run the same item again with a smaller click point when reading a pixel throws. Every
-        /// other branch leaves ExitFlag false, so it runs once.
+        /// other branch leaves retry false, so it runs once.
         /// </summary>
         void CM_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            bool ExitFlag = false;
+            bool retry = false;
             int I;
             Point P;
 
@@ -27,7 +27,7 @@ namespace Client
             {
                 // Reset on each pass. Only the Copy Color error path sets it again, so the loop
                 // ends once a retry is no longer requested.
-                ExitFlag = false;
+                retry = false;
                 if (e.ClickedItem.Name == GetStringResource("Text_Context_AlignControl", "Align All Control"))
                 {
                     // Alignment applies only while the library database itself is being edited.
@@ -49,7 +49,7 @@ namespace Client
                             // Copy, so they also become the paste source.
                             SourceControlCopy = LastControlCopy;
                             SourcePageCopy = LastPageCopy;
-                            bool Flag = false;
+                            bool savable = false;
                             // Only these types may be saved into the library. Any other control
                             // does nothing here and skips the toolbox refresh.
                             if (
@@ -62,8 +62,8 @@ namespace Client
                                 SourceControlCopy is KnxDataNumeric ||
                                 SourceControlCopy is KnxThreeState
                                 )
-                                Flag = true;
-                            if (Flag)
+                                savable = true;
+                            if (savable)
                             {
                                 // Copy the control into the selected Page set on library DB
                                 if (CopyControl(
@@ -320,7 +320,7 @@ namespace Client
                                 }
                             }
                             // Redraw the toolbox only when a control could have been added to it.
-                            if (Flag)
+                            if (savable)
                                 this.toolBox1.Invalidate();
 
                         }
@@ -502,14 +502,14 @@ namespace Client
                                     // non-zero on both axes. This is what stops the loop from
                                     // repeating forever.
                                     if (ControlClickPasteLocation.X != 0 && ControlClickPasteLocation.Y != 0)
-                                        ExitFlag = true;
+                                        retry = true;
                                 }
                             }
                             catch { }
                         }
                         // Restarts the whole handler with the same clicked item, which reaches
                         // this branch again with the reduced ControlClickPasteLocation.
-                        if (ExitFlag)
+                        if (retry)
                             continue;
                     }
                     else if (PropertyGrid1.SelectedObject is KnxDataNumeric)
@@ -586,7 +586,7 @@ namespace Client
                     }
                 }
 
-            } while (ExitFlag); // do {
+            } while (retry); // do {
 
             DoAllInvalidate();
             return;

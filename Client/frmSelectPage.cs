@@ -6,7 +6,7 @@ namespace Client
 {
 	/// <summary>
 	/// Lets the user pick one of the pages copied into KnxProject.KnxDataSetCopia. The list keeps the
-	/// Pages row order (deleted rows left out), which is the tab order PageNameToCopy was taken in, so
+	/// Pages row order (deleted rows left out), which is the tab order PagesToCopy was taken in, so
 	/// PageIndex indexes that array. PageName is "" and PageIndex -1 until a page is chosen.
 	/// </summary>
 	public class frmSelectPage : Form
