@@ -1058,8 +1058,8 @@ namespace MinoNex {
             h += btnSet.Height + chbRangeEnable.Height + gap;
             System.Drawing.Graphics g = this.CreateGraphics();
             // Memorizzo una stringa '55555' per ogni carattere del testo corrente
-            string word_width = new string('5', lblCurrentTemperature.Text.Length);
-            SizeF size = g.MeasureString(word_width, lblCurrentTemperature.Font);
+            string sampleText = new string('5', lblCurrentTemperature.Text.Length);
+            SizeF size = g.MeasureString(sampleText, lblCurrentTemperature.Font);
             // Assegno le diensioni alla label in rapporto al testo che contiene (anche in visual time peraginaContainer2).
             lblCurrentTemperature.Size = new Size(Convert.ToInt32(size.Width + 2), Convert.ToInt32(size.Height + 1));
             Size = new Size(ImbDown.Width + ImbUp.Width + lblCurrentTemperature.Width + midGap, h);

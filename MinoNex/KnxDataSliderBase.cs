@@ -128,9 +128,9 @@ namespace MinoNex
 		static PropertyDescriptorCollection FilterProperties(PropertyDescriptorCollection propertyDescriptorCollection)
 		{
 			PropertyDescriptorCollection pdc = new PropertyDescriptorCollection(new PropertyDescriptor[] { });
-			ArrayList at = new ArrayList(PropertiesToRemove);
+			ArrayList namesToRemove = new ArrayList(PropertiesToRemove);
 			foreach (PropertyDescriptor p in propertyDescriptorCollection)
-				if (!at.Contains(p.Name))
+				if (!namesToRemove.Contains(p.Name))
 					pdc.Add(p);
 			return pdc;
 		}

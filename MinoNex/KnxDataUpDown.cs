@@ -193,10 +193,10 @@ namespace MinoNex
             Rectangle inc, dec, caption;
             if (sideBySide)
             {
-                int half = W / 3;
-                dec = new Rectangle(0, 0, half, H);
-                inc = new Rectangle(W - half, 0, half, H);
-                caption = new Rectangle(half, 0, W - 2 * half, H);
+                int third = W / 3;
+                dec = new Rectangle(0, 0, third, H);
+                inc = new Rectangle(W - third, 0, third, H);
+                caption = new Rectangle(third, 0, W - 2 * third, H);
             }
             else
             {

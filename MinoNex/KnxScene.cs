@@ -248,7 +248,7 @@ namespace MinoNex
                         new System.Windows.Forms.DataGridViewTextBoxColumn();
                     System.Windows.Forms.DataGridViewTextBoxColumn controlDataGridViewTextBoxColumn =
                         new System.Windows.Forms.DataGridViewTextBoxColumn();
-                    System.Windows.Forms.DataGridViewComboBoxColumn commObjectDataGridViewTextBoxColumn;
+                    System.Windows.Forms.DataGridViewComboBoxColumn groupAddressDataGridViewTextBoxColumn;
                     System.Windows.Forms.DataGridViewTextBoxColumn valueDataGridViewTextBoxColumn =
                         new System.Windows.Forms.DataGridViewTextBoxColumn();
                     System.Windows.Forms.DataGridViewTextBoxColumn delayInSecDataGridViewTextBoxColumn =
@@ -271,20 +271,20 @@ namespace MinoNex
                     controlDataGridViewTextBoxColumn.Visible = false;
                     controlDataGridViewTextBoxColumn.Name = "controlDataGridViewTextBoxColumn";
                     //
-                    // commObjectDataGridViewTextBoxColumn
+                    // groupAddressDataGridViewTextBoxColumn
                     // 
-                    commObjectDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+                    groupAddressDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
                     // The cell stores the GroupAddress value and shows the matching Name. An
                     // address missing from groupAddresses raises DataError instead of showing.
-                    commObjectDataGridViewTextBoxColumn.DataPropertyName = "GroupAddress";
-                    commObjectDataGridViewTextBoxColumn.DataSource = groupAddresses;
-                    commObjectDataGridViewTextBoxColumn.DisplayMember = "Name";
-                    commObjectDataGridViewTextBoxColumn.HeaderText = "GroupAddress";
-                    commObjectDataGridViewTextBoxColumn.Resizable = DataGridViewTriState.True;
-                    commObjectDataGridViewTextBoxColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    commObjectDataGridViewTextBoxColumn.Name = "groupAddressDataGridViewTextBoxColumn";
-                    commObjectDataGridViewTextBoxColumn.ValueMember = "GroupAddress";
-                    commObjectDataGridViewTextBoxColumn.Width = 180;
+                    groupAddressDataGridViewTextBoxColumn.DataPropertyName = "GroupAddress";
+                    groupAddressDataGridViewTextBoxColumn.DataSource = groupAddresses;
+                    groupAddressDataGridViewTextBoxColumn.DisplayMember = "Name";
+                    groupAddressDataGridViewTextBoxColumn.HeaderText = "GroupAddress";
+                    groupAddressDataGridViewTextBoxColumn.Resizable = DataGridViewTriState.True;
+                    groupAddressDataGridViewTextBoxColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+                    groupAddressDataGridViewTextBoxColumn.Name = "groupAddressDataGridViewTextBoxColumn";
+                    groupAddressDataGridViewTextBoxColumn.ValueMember = "GroupAddress";
+                    groupAddressDataGridViewTextBoxColumn.Width = 180;
                     //
                     // valueDataGridViewTextBoxColumn
                     // 
@@ -313,7 +313,7 @@ namespace MinoNex
                     dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 				        sceneDataGridViewTextBoxColumn,
                         controlDataGridViewTextBoxColumn,
-                        commObjectDataGridViewTextBoxColumn,
+                        groupAddressDataGridViewTextBoxColumn,
                         valueDataGridViewTextBoxColumn,
                         delayInSecDataGridViewTextBoxColumn});
                     dataGridView.DataSource = dataView;

@@ -119,20 +119,20 @@ namespace MinoNex
             {
                 BlankSpace = " ";
             }
-            string MaskEnabled = "";
+            string signPrefix = "";
             if (m_SignEnabled) // se abilitato, aggiungilo
             {
                 // Zero counts as positive and gets "+ ".
-                MaskEnabled = (m_Value >= 0) ? "+ " : "- ";
+                signPrefix = (m_Value >= 0) ? "+ " : "- ";
             }
 
             // Scaling affects only the displayed text; Value keeps the unscaled number.
             // With the sign shown in front, the number is written without its own minus.
             double shown = m_SignEnabled ? Math.Abs(m_Value) : m_Value;
             if (m_KScale)
-                return MaskEnabled + (shown * 1000).ToString("0.0") + BlankSpace + this.m_ValueLabel;
+                return signPrefix + (shown * 1000).ToString("0.0") + BlankSpace + this.m_ValueLabel;
             else
-                return MaskEnabled + (shown).ToString("0.0") + BlankSpace + this.m_ValueLabel;
+                return signPrefix + (shown).ToString("0.0") + BlankSpace + this.m_ValueLabel;
 
 
         }

@@ -232,11 +232,11 @@ namespace MinoNex
                     ListBox lb1 = new ListBox();
                     // context.Instance is cast directly, so this editor only works on a
                     // KnxValueVolt_9020 being edited.
-                    KnxValueVolt_9020 myCurrdundata = (KnxValueVolt_9020)context.Instance;
+                    KnxValueVolt_9020 knxValueVolt = (KnxValueVolt_9020)context.Instance;
                     // Only rows whose DatapointType column matches 9 are offered; a dataTable of
                     // null or without that column makes this DataView throw, so the table must be
                     // set before the editor is opened.
-                    DataView dv = new DataView(myCurrdundata.dataTable, "DatapointType=9", "", DataViewRowState.CurrentRows);
+                    DataView dv = new DataView(knxValueVolt.dataTable, "DatapointType=9", "", DataViewRowState.CurrentRows);
                     lb1.DataSource = dv;
                     lb1.DisplayMember = "Name";
                     // Reset on every opening so a pick from an earlier drop-down is not returned
