@@ -39,9 +39,9 @@ namespace Client
                     // typed branch, a failing cast here is not caught.
                     if (pi != null)
                         if (row.IsImageNull())
-                            pi.SetValue(control, (string)row.Value, null);
+                            pi.SetValue(control, row.Value, null);
                         else
-                            pi.SetValue(control, (string)row.Value + (row.Image != null && row.Image.Length > 0 ? " " + Encoding.ASCII.GetString(row.Image) : ""), null);
+                            pi.SetValue(control, row.Value + (row.Image != null && row.Image.Length > 0 ? " " + Encoding.ASCII.GetString(row.Image) : ""), null);
 
                 }
                 #endregion
@@ -72,7 +72,7 @@ namespace Client
                                         // If the family name cannot be built into a font, the
                                         // exception is swallowed and the old font is kept, so one
                                         // bad row does not stop the rest.
-                                        font = new System.Drawing.Font(new FontFamily((string)row.Value), old_font.Size, old_font.Style);
+                                        font = new System.Drawing.Font(new FontFamily(row.Value), old_font.Size, old_font.Style);
                                     }
                                     catch { }
                                     break;
@@ -83,7 +83,7 @@ namespace Client
                                         // format_provider, so the provider must use a comma as its
                                         // decimal separator. For example, "10.5" becomes "10,5"
                                         // and parses as 10.5.
-                                        font = new System.Drawing.Font(old_font.FontFamily, float.Parse(((string)row.Value).Replace(".", ","), format_provider), old_font.Style);
+                                        font = new System.Drawing.Font(old_font.FontFamily, float.Parse(row.Value.Replace(".", ","), format_provider), old_font.Style);
                                         pi.SetValue(control, font, null);
                                     }
                                     catch { }
@@ -91,7 +91,7 @@ namespace Client
                                 case "Style":
                                     try
                                     {
-                                        font = new System.Drawing.Font(old_font.FontFamily, old_font.Size, (FontStyle)(int.Parse((string)row.Value)));
+                                        font = new System.Drawing.Font(old_font.FontFamily, old_font.Size, (FontStyle)(int.Parse(row.Value)));
                                         pi.SetValue(control, font, null);
                                     }
                                     catch { }
@@ -141,7 +141,7 @@ namespace Client
                                     // text that is not a number, and the catch below reports it.
                                     if (control is KnxDataUpDown_3007)
                                     {
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                         {
                                             if (control.GetType() == typeof(KnxDataUpDown_3007))
                                                 pi.SetValue(control, KnxDataUpDown.enumDirection.Decrease, null);
@@ -160,7 +160,7 @@ namespace Client
                                     {
                                         // Only the exact KnxDataSwitch_3007 type is set here, so
                                         // subclasses of it keep their current direction.
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                         {
                                             if (control.GetType() == typeof(KnxDataSwitch_3007))
                                                 pi.SetValue(control, KnxDataSwitch_3007.enumDirection.Decrease, null);
@@ -175,7 +175,7 @@ namespace Client
                                     {
                                         // For set points, 0 selects Decrease and any other
                                         // number selects Increase.
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                             pi.SetValue(control, KnxSetPoint.enumDirection.Decrease, null);
                                         else
                                             pi.SetValue(control, KnxSetPoint.enumDirection.Increase, null);
@@ -184,28 +184,28 @@ namespace Client
 
                                 case "Datetime":
                                 case "DateTime":
-                                    pi.SetValue(control, DateTime.Parse((string)row.Value), null);
+                                    pi.SetValue(control, DateTime.Parse(row.Value), null);
                                     break;
                                 case "Double":
-                                    pi.SetValue(control, double.Parse((string)row.Value), null);
+                                    pi.SetValue(control, double.Parse(row.Value), null);
                                     break;
                                 case "byte":
                                 case "Byte":
-                                    pi.SetValue(control, byte.Parse((string)row.Value), null);
+                                    pi.SetValue(control, byte.Parse(row.Value), null);
                                     break;
                                 case "float":
                                     // This uses the same dot-to-comma conversion as the font size,
                                     // so stored floats may use either separator.
-                                    pi.SetValue(control, float.Parse(((string)row.Value).Replace(".", ","), format_provider), null);
+                                    pi.SetValue(control, float.Parse(row.Value.Replace(".", ","), format_provider), null);
                                     break;
                                 case "Int64":
-                                    pi.SetValue(control, long.Parse((string)row.Value), null);
+                                    pi.SetValue(control, long.Parse(row.Value), null);
                                     break;
                                 case "ChkEnabledText":
                                     pi.SetValue(control, row.Value, null);
                                     break;
                                 case "ChkEnabledForeColor":
-                                    pi.SetValue(control, ColorParse((string)row.Value), null);
+                                    pi.SetValue(control, ColorParse(row.Value), null);
                                     break;
                                 case "OnOff":
                                     // Only the exact KnxDataSwitch type is handled here, and it is
@@ -214,36 +214,36 @@ namespace Client
                                     if (control.GetType() == typeof(KnxDataSwitch))
                                     {
                                         KnxDataSwitch knxSw = (KnxDataSwitch)control;
-                                        knxSw.Value = bool.Parse((string)row.Value) ? KnxDataSwitch.OnOff.Off : KnxDataSwitch.OnOff.On;
+                                        knxSw.Value = bool.Parse(row.Value) ? KnxDataSwitch.OnOff.Off : KnxDataSwitch.OnOff.On;
                                     }
                                     break;
                                 case "CounterNumbersTheme":
                                     // The first character of the stored text is dropped before
                                     // parsing. For example, "T3" gives 3. Text of one character or
                                     // less fails and is reported by the catch below.
-                                    pi.SetValue(control, int.Parse(((string)row.Value).Substring(1)), null);
+                                    pi.SetValue(control, int.Parse(row.Value.Substring(1)), null);
                                     break;
                                 case "Boolean":
-                                    pi.SetValue(control, bool.Parse((string)row.Value), null);
+                                    pi.SetValue(control, bool.Parse(row.Value), null);
                                     break;
                                 case "Color":
-                                    pi.SetValue(control, ColorParse((string)row.Value), null);
+                                    pi.SetValue(control, ColorParse(row.Value), null);
                                     break;
                                 case "Int32":
-                                    pi.SetValue(control, int.Parse((string)row.Value), null);
+                                    pi.SetValue(control, int.Parse(row.Value), null);
                                     break;
                                 case "Orientation":
-                                    pi.SetValue(control, (Orientation)(int.Parse((string)row.Value)), null);
+                                    pi.SetValue(control, (Orientation)(int.Parse(row.Value)), null);
                                     break;
                                 case "Single":
-                                    pi.SetValue(control, float.Parse(((string)row.Value).Replace(".", ","), format_provider), null);
+                                    pi.SetValue(control, float.Parse(row.Value.Replace(".", ","), format_provider), null);
                                     break;
                                 case "TabPage":
                                 case "RTS_TabPage":
                                     // The stored value is the Name of a tab page inside
                                     // tabControl1. If no page has that name, the lookup gives null
                                     // and the property is cleared.
-                                    pi.SetValue(control, (RTS_TabPage)this.tabControl1.Controls[(string)row.Value], null);
+                                    pi.SetValue(control, (RTS_TabPage)this.tabControl1.Controls[row.Value], null);
                                     break;
                                 case "String":
                                     pi.SetValue(control, row.Value, null);
@@ -259,27 +259,27 @@ namespace Client
                                 case "BorderStyle":
                                     // The stored number is passed to BorderStyleParse rather than
                                     // cast to the enum directly.
-                                    pi.SetValue(control, BorderStyleParse(int.Parse((string)row.Value)), null);
+                                    pi.SetValue(control, BorderStyleParse(int.Parse(row.Value)), null);
                                     break;
                                 case "StringAlignment":
                                     // Enum.Parse here is case-sensitive and accepts either a
                                     // member name or a number as text.
-                                    pi.SetValue(control, (StringAlignment)Enum.Parse(typeof(StringAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (StringAlignment)Enum.Parse(typeof(StringAlignment), row.Value), null);
                                     break;
                                 case "VerticalAlignment":
-                                    pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), row.Value), null);
                                     break;
                                 case "HorizontalAlign":
-                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), (string)row.Value), null);
+                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), row.Value), null);
                                     break;
                                 case "ButtonBorderStyle":
-                                    pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), (string)row.Value), null);
+                                    pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), row.Value), null);
                                     break;
                                 case "Padding":
-                                    pi.SetValue(control, (Padding)PaddingParse((string)row.Value), null);
+                                    pi.SetValue(control, PaddingParse(row.Value), null);
                                     break;
                                 case "ContentAlignment":
-                                    pi.SetValue(control, (System.Drawing.ContentAlignment)Enum.Parse(typeof(System.Drawing.ContentAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (System.Drawing.ContentAlignment)Enum.Parse(typeof(System.Drawing.ContentAlignment), row.Value), null);
                                     break;
                                 case "Object":
                                     // Properties typed as Object are dispatched on the row name,
@@ -293,7 +293,7 @@ namespace Client
                                             if (row.IsValueNull())
                                                 pi.SetValue(control, (string)null, null);
                                             else
-                                                pi.SetValue(control, (string)row.Value, null);
+                                                pi.SetValue(control, row.Value, null);
                                             break;
                                         case "Image":
                                         case "Icon":
@@ -369,9 +369,9 @@ namespace Client
 
                     if (pi != null)
                         if (row.IsImageNull())
-                            pi.SetValue(control, (string)row.Value, null);
+                            pi.SetValue(control, row.Value, null);
                         else
-                            pi.SetValue(control, (string)row.Value + (row.Image != null && row.Image.Length > 0 ? " " + Encoding.ASCII.GetString(row.Image) : ""), null);
+                            pi.SetValue(control, row.Value + (row.Image != null && row.Image.Length > 0 ? " " + Encoding.ASCII.GetString(row.Image) : ""), null);
 
                 }
                 #endregion
@@ -396,7 +396,7 @@ namespace Client
                                 case "FontFamily":
                                     try
                                     {
-                                        font = new System.Drawing.Font(new FontFamily((string)row.Value), old_font.Size, old_font.Style);
+                                        font = new System.Drawing.Font(new FontFamily(row.Value), old_font.Size, old_font.Style);
                                     }
                                     catch { }
                                     break;
@@ -406,7 +406,7 @@ namespace Client
                                         // Dots become commas before parsing, so format_provider
                                         // must read a comma as the decimal point. For example,
                                         // "8.25" is read as 8.25.
-                                        font = new System.Drawing.Font(old_font.FontFamily, float.Parse(((string)row.Value).Replace(".", ","), format_provider), old_font.Style);
+                                        font = new System.Drawing.Font(old_font.FontFamily, float.Parse(row.Value.Replace(".", ","), format_provider), old_font.Style);
                                         pi.SetValue(control, font, null);
                                     }
                                     catch { }
@@ -414,7 +414,7 @@ namespace Client
                                 case "Style":
                                     try
                                     {
-                                        font = new System.Drawing.Font(old_font.FontFamily, old_font.Size, (FontStyle)(int.Parse((string)row.Value)));
+                                        font = new System.Drawing.Font(old_font.FontFamily, old_font.Size, (FontStyle)(int.Parse(row.Value)));
                                         pi.SetValue(control, font, null);
                                     }
                                     catch { }
@@ -448,11 +448,11 @@ namespace Client
                                 case "enumDrawStyle":
                                     // The parse ignores case, so "solid" and "Solid" give the same
                                     // style.
-                                    pi.SetValue(control, Enum.Parse(typeof(HVProgressBar.enumDrawStyle), (string)row.Value, true), null);
+                                    pi.SetValue(control, Enum.Parse(typeof(HVProgressBar.enumDrawStyle), row.Value, true), null);
                                     break;
 
                                 case "enumGradientStyle":
-                                    pi.SetValue(control, Enum.Parse(typeof(HVProgressBar.enumGradientStyle), (string)row.Value, true), null);
+                                    pi.SetValue(control, Enum.Parse(typeof(HVProgressBar.enumGradientStyle), row.Value, true), null);
                                     break;
 
                                 case "enumDirection":
@@ -462,7 +462,7 @@ namespace Client
                                     // Fast ones.
                                     if (control is KnxDataUpDown_3007)
                                     {
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                         {
                                             if (control.GetType() == typeof(KnxDataUpDown_3007))
                                                 pi.SetValue(control, KnxDataUpDown.enumDirection.Decrease, null);
@@ -479,7 +479,7 @@ namespace Client
                                     }
                                     else if (control is KnxDataSwitch_3007)
                                     {
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                         {
                                             // Subclasses of KnxDataSwitch_3007 are left unchanged
                                             // by this row.
@@ -494,7 +494,7 @@ namespace Client
                                     }
                                     else if (control is KnxSetPoint)
                                     {
-                                        if (Convert.ToInt32((string)row.Value) == 0)
+                                        if (Convert.ToInt32(row.Value) == 0)
                                             pi.SetValue(control, KnxSetPoint.enumDirection.Decrease, null);
                                         else
                                             pi.SetValue(control, KnxSetPoint.enumDirection.Increase, null);
@@ -503,34 +503,34 @@ namespace Client
 
                                 case "Datetime":
                                 case "DateTime":
-                                    pi.SetValue(control, DateTime.Parse((string)row.Value), null);
+                                    pi.SetValue(control, DateTime.Parse(row.Value), null);
                                     break;
                                 case "Double":
-                                    pi.SetValue(control, double.Parse((string)row.Value), null);
+                                    pi.SetValue(control, double.Parse(row.Value), null);
                                     break;
                                 case "enumTemperatureSteps":
                                     // These enum-typed properties are set from a plain int. The
                                     // stored text must therefore be a number, not a member name.
-                                    pi.SetValue(control, int.Parse((string)row.Value), null);
+                                    pi.SetValue(control, int.Parse(row.Value), null);
                                     break;
                                 case "enumUnitType":
-                                    pi.SetValue(control, int.Parse((string)row.Value), null);
+                                    pi.SetValue(control, int.Parse(row.Value), null);
                                     break;
                                 case "byte":
                                 case "Byte":
-                                    pi.SetValue(control, byte.Parse((string)row.Value), null);
+                                    pi.SetValue(control, byte.Parse(row.Value), null);
                                     break;
                                 case "float":
-                                    pi.SetValue(control, float.Parse(((string)row.Value).Replace(".", ","), format_provider), null);
+                                    pi.SetValue(control, float.Parse(row.Value.Replace(".", ","), format_provider), null);
                                     break;
                                 case "Int64":
-                                    pi.SetValue(control, long.Parse((string)row.Value), null);
+                                    pi.SetValue(control, long.Parse(row.Value), null);
                                     break;
                                 case "ChkEnabledText":
                                     pi.SetValue(control, row.Value, null);
                                     break;
                                 case "ChkEnabledForeColor":
-                                    pi.SetValue(control, ColorParse((string)row.Value), null);
+                                    pi.SetValue(control, ColorParse(row.Value), null);
                                     break;
                                 case "OnOff":
                                     // Unlike the single-dataset version, this accepts
@@ -538,39 +538,39 @@ namespace Client
                                     if (control is KnxDataSwitch)
                                     {
                                         KnxDataSwitch knxSw = (KnxDataSwitch)control;
-                                        knxSw.Value = bool.Parse((string)row.Value) ? KnxDataSwitch.OnOff.On : KnxDataSwitch.OnOff.Off;
+                                        knxSw.Value = bool.Parse(row.Value) ? KnxDataSwitch.OnOff.On : KnxDataSwitch.OnOff.Off;
                                     }
                                     break;
                                 case "CounterNumbersTheme":
                                     // The first character is dropped before the number is parsed,
                                     // as in the single-dataset version.
-                                    pi.SetValue(control, int.Parse(((string)row.Value).Substring(1)), null);
+                                    pi.SetValue(control, int.Parse(row.Value.Substring(1)), null);
                                     break;
                                 case "Boolean":
-                                    pi.SetValue(control, bool.Parse((string)row.Value), null);
+                                    pi.SetValue(control, bool.Parse(row.Value), null);
                                     break;
                                 case "Char":
                                     // char.Parse needs exactly one character. Empty or longer text
                                     // throws and is reported by the catch.
-                                    pi.SetValue(control, char.Parse((string)row.Value), null);
+                                    pi.SetValue(control, char.Parse(row.Value), null);
                                     break;
                                 case "Color":
-                                    pi.SetValue(control, ColorParse((string)row.Value), null);
+                                    pi.SetValue(control, ColorParse(row.Value), null);
                                     break;
                                 case "Int32":
-                                    pi.SetValue(control, int.Parse((string)row.Value), null);
+                                    pi.SetValue(control, int.Parse(row.Value), null);
                                     break;
                                 case "Orientation":
-                                    pi.SetValue(control, (Orientation)(int.Parse((string)row.Value)), null);
+                                    pi.SetValue(control, (Orientation)(int.Parse(row.Value)), null);
                                     break;
                                 case "Single":
-                                    pi.SetValue(control, float.Parse(((string)row.Value).Replace(".", ","), format_provider), null);
+                                    pi.SetValue(control, float.Parse(row.Value.Replace(".", ","), format_provider), null);
                                     break;
                                 case "RTS_TabPage":
                                 case "TabPage":
                                     // The tab page is looked up by name in this form's
                                     // tabControl1, not in the source's form.
-                                    pi.SetValue(control, (RTS_TabPage)this.tabControl1.Controls[(string)row.Value], null);
+                                    pi.SetValue(control, (RTS_TabPage)this.tabControl1.Controls[row.Value], null);
                                     break;
                                 case "String":
                                     pi.SetValue(control, row.Value, null);
@@ -582,25 +582,25 @@ namespace Client
                                     pi.SetValue(control, !row.IsImageNull() ? ByteArray2Icon(row.Image) : null, null);
                                     break;
                                 case "BorderStyle":
-                                    pi.SetValue(control, BorderStyleParse(int.Parse((string)row.Value)), null);
+                                    pi.SetValue(control, BorderStyleParse(int.Parse(row.Value)), null);
                                     break;
                                 case "StringAlignment":
-                                    pi.SetValue(control, (StringAlignment)Enum.Parse(typeof(StringAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (StringAlignment)Enum.Parse(typeof(StringAlignment), row.Value), null);
                                     break;
                                 case "VerticalAlignment":
-                                    pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), row.Value), null);
                                     break;
                                 case "HorizontalAlign":
-                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), (string)row.Value), null);
+                                    pi.SetValue(control, (HorizontalAlign)Enum.Parse(typeof(HorizontalAlign), row.Value), null);
                                     break;
                                 case "ButtonBorderStyle":
-                                    pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), (string)row.Value), null);
+                                    pi.SetValue(control, (ButtonBorderStyle)Enum.Parse(typeof(ButtonBorderStyle), row.Value), null);
                                     break;
                                 case "Padding":
-                                    pi.SetValue(control, (Padding)PaddingParse((string)row.Value), null);
+                                    pi.SetValue(control, PaddingParse(row.Value), null);
                                     break;
                                 case "ContentAlignment":
-                                    pi.SetValue(control, (System.Drawing.ContentAlignment)Enum.Parse(typeof(System.Drawing.ContentAlignment), (string)row.Value), null);
+                                    pi.SetValue(control, (System.Drawing.ContentAlignment)Enum.Parse(typeof(System.Drawing.ContentAlignment), row.Value), null);
                                     break;
                                 case "Object":
                                     switch (row.Name)
@@ -609,7 +609,7 @@ namespace Client
                                             if (row.IsValueNull())
                                                 pi.SetValue(control, (string)null, null);
                                             else
-                                                pi.SetValue(control, (string)row.Value, null);
+                                                pi.SetValue(control, row.Value, null);
                                             break;
                                         case "Image":
                                         case "Icon":

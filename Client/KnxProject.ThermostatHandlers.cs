@@ -440,7 +440,7 @@ namespace Client
 
             // Maximum is widened to double and written with the current culture's format. Unlike
             // Font.Size, no comma replacement is done here.
-            obj_PropertiesRow.Value = ((double)obj_Control.Maximum).ToString();
+            obj_PropertiesRow.Value = obj_Control.Maximum.ToString();
         }
 
         void knxCronoThermostat_MinimumChanged(object sender, EventArgs e)
@@ -466,7 +466,7 @@ namespace Client
             }
 
             // Minimum follows the same culture-dependent format as Maximum.
-            obj_PropertiesRow.Value = ((double)obj_Control.Minimum).ToString();
+            obj_PropertiesRow.Value = obj_Control.Minimum.ToString();
         }
 
         void knxCronoThermostat_LabelFontChanged(object sender, EventArgs e)

@@ -74,7 +74,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Minimum = (float)(value);
+                    base.Minimum = value;
                 }
             }
             get
@@ -101,7 +101,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Maximum = (float)(value);
+                    base.Maximum = value;
                 }
             }
             get

@@ -69,7 +69,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Minimum = (float)(value);
+                    base.Minimum = value;
                 }
             }
             get
@@ -92,7 +92,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Maximum = (float)(value);
+                    base.Maximum = value;
                 }
             }
             get

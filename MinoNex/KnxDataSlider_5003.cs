@@ -44,7 +44,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Minimum = (float)(value);
+                    base.Minimum = value;
                 }
             }
         }
@@ -69,7 +69,7 @@ namespace MinoNex
                 }
                 else
                 {
-                    base.Maximum = (float)(value);
+                    base.Maximum = value;
                 }
             }
 

@@ -146,7 +146,7 @@ namespace MinoNex
                 {
                     // The index is used as is, so a value outside 0..7 throws here; the Step
                     // setter keeps the stored value inside that range.
-                    return (string)values[(Int32)value];
+                    return values[(Int32)value];
                 }
                 return base.ConvertTo(context, culture, value, destinationType);
             }

@@ -168,7 +168,7 @@ namespace MinoNex
         {
             get
             {
-                return (string)(this.m_CommObject);
+                return this.m_CommObject;
             }
             set
             {
