@@ -5,8 +5,8 @@ namespace Client
 	{
 		/// <summary>
 		/// Each value is the KnxControlType of the control the toolbox item makes, so it can index the
-		/// arrays sized by KnxControlType (KnxControType2ToolBox[7], [19], [31], [33], [53] read the tabs
-		/// set here) and be compared with stored ControlType values (eControlExit = KnxExit = 4).
+		/// arrays sized by KnxControlType (KnxControType2ToolBox holds the tab of each) and be compared
+		/// with stored ControlType values (eControlExit = KnxExit = 4).
 		/// </summary>
 		public enum eControlType
 		{

@@ -687,9 +687,7 @@ namespace Client
 			CheckControlType(KnxControlType.KnxDataSwitch_1005,1);//Allarm
 			CheckControlType(KnxControlType.KnxDataSwitch_1007,1);//Step
 			CheckControlType(KnxControlType.KnxDataSlider,5);
-			// This and the KnxTime row take their DPT from the constant R2_NOTXORPEN, so whatever
-			// value it holds is what gets stored here.
-			CheckControlType(KnxControlType.DigitalClockCtrl, R2_NOTXORPEN);
+			CheckControlType(KnxControlType.DigitalClockCtrl, 10);
 			CheckControlType(KnxControlType.KnxVideoStream, null);
 			CheckControlType(KnxControlType.KnxScene, null);
 			CheckControlType(KnxControlType.KnxDateTime, null);
@@ -697,7 +695,7 @@ namespace Client
 			CheckControlType(KnxControlType.KnxSetup, null);
 			CheckControlType(KnxControlType.KnxCommand, null);
 			CheckControlType(KnxControlType.KnxDate, 11);
-			CheckControlType(KnxControlType.KnxTime,     R2_NOTXORPEN);
+			CheckControlType(KnxControlType.KnxTime,     10);
 			CheckControlType(KnxControlType.KnxDataGeneric, null);
 			CheckControlType(KnxControlType.KnxDataNumeric, null);
 			CheckControlType(KnxControlType.KnxDataSlider_5001,5);
@@ -708,9 +706,7 @@ namespace Client
 			CheckControlType(KnxControlType.KnxDataUpDown_3008,3);
 			CheckControlType(KnxControlType.KnxCounter, null);
 			CheckControlType(KnxControlType.KnxCounter_7001,7);
-			// The DPT here comes from PwdMaxLength instead of a literal 12, so the stored number
-			// follows whatever value that constant holds.
-			CheckControlType(KnxControlType.KnxCounter_12001,PwdMaxLength);//   12
+			CheckControlType(KnxControlType.KnxCounter_12001,12);
 			CheckControlType(KnxControlType.KnxCounter_14, 14);
 			CheckControlType(KnxControlType.KnxThermostat,9);
 			CheckControlType(KnxControlType.KnxThermostatExt,9);

@@ -163,7 +163,7 @@ namespace Client
 						{
 							ArrayList arrayIndex = new ArrayList();
 							ArrayList arrayPoint = new ArrayList();
-							int leftDistance = KnxLibraryNewControlsDisplacementId;
+							int leftDistance = 100000;
 							int rightDistance = -1;
 							for (int i = 0; i < rtsPageTab.Controls.Count; i++)
 							{
@@ -254,7 +254,7 @@ namespace Client
 						{
 							ArrayList arrayIndex = new ArrayList();
 							ArrayList arrayPoint = new ArrayList();
-							int leftDistance = KnxLibraryNewControlsDisplacementId;
+							int leftDistance = 100000;
 							int rightDistance = -1;
 							for (int i = 0; i < rtsPageTab.Controls.Count; i++)
 							{
@@ -879,7 +879,7 @@ namespace Client
 			{
 				ArrayList arrayIndex = new ArrayList();
 				ArrayList arrayPoint = new ArrayList();
-				int leftDistance = KnxLibraryNewControlsDisplacementId;
+				int leftDistance = 100000;
 				int rightDistance = -1;
 				for (int i = 0; i < rtsPageTab.Controls.Count; i++)
 				{
@@ -984,7 +984,7 @@ namespace Client
 			{
 				ArrayList arrayIndex = new ArrayList();
 				ArrayList arrayPoint = new ArrayList();
-				int leftDistance = KnxLibraryNewControlsDisplacementId;
+				int leftDistance = 100000;
 				int rightDistance = -1;
 				for (int i = 0; i < rtsPageTab.Controls.Count; i++)
 				{

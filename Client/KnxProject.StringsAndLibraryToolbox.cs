@@ -45,12 +45,11 @@ namespace Client
 
 				case "Uncertain (1 Byte)":
 					inputBox = new InputBox();
-					// Labels are padded so the values line up in the dialog; the description label
-					// width comes from TabControl_YDisplacement.
+					// Labels are padded so the values line up in the dialog.
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType4_5_6", "Please Insert Valid Datapoint Type (4, 5 or 6):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -73,7 +72,7 @@ namespace Client
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType7_8_9", "Please Insert Valid Datapoint Type (7, 8 or 9):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -96,7 +95,7 @@ namespace Client
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType10_11", "Please Insert Valid Datapoint Type (10 or 11):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -117,7 +116,7 @@ namespace Client
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType13_14_15", "Please Insert Valid Datapoint Type (13, 14 or 15):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -176,7 +175,7 @@ namespace Client
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType10_11", "Please Insert Valid Datapoint Type (10 or 11):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -198,7 +197,7 @@ namespace Client
 					TextMsg = new string[] { GetStringResource("Text_EsfImport_MainGroup", "Main Group:").PadRight(24), matches.Groups[1].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_IntermediateGroup", "Intermediate Group:").PadRight(20), matches.Groups[2].Value, "\r\n",
                                      GetStringResource("Text_EsfImport_AddressGroup", "Address Group:").PadRight(22), matches.Groups[3].Value, "\r\n",
-                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(TabControl_YDisplacement), matches.Groups[4].Value, "\r\n\r\n",
+                                     GetStringResource("Text_EsfImport_Description", "Description:").PadRight(16), matches.Groups[4].Value, "\r\n\r\n",
                                      GetStringResource("Text_EsfImport_InsertDataType13_14_15", "Please Insert Valid Datapoint Type (13, 14 or 15):") };
 
 					if (inputBox.Show(String.Concat(TextMsg), GetStringResource("Text_EsfImport_UnknownDataPointData", "Unknown DataPoint Data.")) == DialogResult.Cancel)
@@ -597,7 +596,7 @@ namespace Client
 							}
 						}
 						// Every temperature control goes to the tab mapped for type 53.
-						toolBox1[KnxControType2ToolBox[53]].AddItem(szTemperature ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlThermoRegulator]].AddItem(szTemperature ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	}
         	
@@ -635,7 +634,7 @@ namespace Client
 						}
 						// Data switch and increase/decrease controls share the tab mapped for type
 						// 31.
-						toolBox1[KnxControType2ToolBox[31]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlDimensionControl]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	}
 
@@ -659,7 +658,7 @@ namespace Client
 								imageListOff.Images.Add(ByteArray2Image(properties.Image));
 							}
 						}
-						toolBox1[KnxControType2ToolBox[33]].AddItem("KnxScenesSelect_5010" ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlScenario]].AddItem("KnxScenesSelect_5010" ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	}
         	
@@ -706,7 +705,7 @@ namespace Client
 							}
 						}
 						// All on/off style controls share the tab mapped for type 7.
-						toolBox1[KnxControType2ToolBox[7]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlSwitch]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	}
         	
@@ -780,7 +779,7 @@ namespace Client
 								imageListOn.Images.Add(ByteArray2Image(properties.Image));
 							}
 						}
-						toolBox1[KnxControType2ToolBox[19]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
+						toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlPercent]].AddItem(controlName ,imageListOff.Images.Count - 1, imageListOn.Images.Count - 1, true, controlID);
 						break;
         	} // End Case
 

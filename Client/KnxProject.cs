@@ -90,7 +90,7 @@ namespace Client
                                             imageListOn.Images.Add((Image)((KnxDataSwitch_3007)SourceControlCopy).ImageOn);
 
                                         // Add TBC
-                                        this.toolBox1[KnxControType2ToolBox[31]].AddItem(
+                                        this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlDimensionControl]].AddItem(
                                             SourceControlCopy.GetType().ToString(),
                                             imageListOff.Images.Count - 1,
                                             imageListOn.Images.Count - 1,
@@ -110,7 +110,7 @@ namespace Client
                                             imageListOn.Images.Add((Image)((KnxDataSwitch)(KnxScenesSelect_5010)SourceControlCopy).ImageOn);
 
                                         // Add TBC
-                                        this.toolBox1[KnxControType2ToolBox[33]].AddItem(
+                                        this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlScenario]].AddItem(
                                             SourceControlCopy.GetType().ToString(),
                                             imageListOff.Images.Count - 1,
                                             imageListOn.Images.Count - 1,
@@ -130,7 +130,7 @@ namespace Client
                                             imageListOn.Images.Add((Image)((KnxSetPoint)SourceControlCopy).ImageOn);
 
                                         // Add TBC
-                                        this.toolBox1[KnxControType2ToolBox[53]].AddItem(
+                                        this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlThermoRegulator]].AddItem(
                                             SourceControlCopy.GetType().ToString(),
                                             imageListOff.Images.Count - 1,
                                             imageListOn.Images.Count - 1,
@@ -159,7 +159,7 @@ namespace Client
                                                 imageListOn.Images.Add((Image)((KnxThreeState)SourceControlCopy).AlarmImage);
 
                                             // Add TBC als 3State
-                                            this.toolBox1[KnxControType2ToolBox[7]].AddItem(
+                                            this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlSwitch]].AddItem(
                                                 SourceControlCopy.GetType().ToString(),
                                                 imageListOff.Images.Count - 1,
                                                 imageListOn.Images.Count - 1,
@@ -213,7 +213,7 @@ namespace Client
                                             else
                                             {
                                                 // KnxDataSwitch as KnxDataSwitch
-                                                this.toolBox1[KnxControType2ToolBox[7]].AddItem(
+                                                this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlSwitch]].AddItem(
                                                     SourceControlCopy.GetType().ToString(),
                                                     imageListOff.Images.Count - 1,
                                                     imageListOn.Images.Count - 1,
@@ -297,7 +297,7 @@ namespace Client
                                         else
                                             imageListOn.Images.Add((Image)((KnxDataNumeric)SourceControlCopy).ImageLeftDown);
                                         // Add TBC
-                                        this.toolBox1[KnxControType2ToolBox[19]].AddItem(
+                                        this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlPercent]].AddItem(
                                             SourceControlCopy.GetType().ToString(),
                                             imageListOff.Images.Count - 1,
                                             imageListOn.Images.Count - 1,
@@ -310,7 +310,7 @@ namespace Client
                                         imageListOff.Images.Add((Image)Client.Properties.Resources.Shutter_Bar);
                                         imageListOn.Images.Add((Image)Client.Properties.Resources.Shutter_Bar);
                                         // Add TBC
-                                        this.toolBox1[KnxControType2ToolBox[19]].AddItem(
+                                        this.toolBox1[KnxControType2ToolBox[(int)KnxObject.eControlType.eControlPercent]].AddItem(
                                             SourceControlCopy.GetType().ToString(),
                                             imageListOff.Images.Count - 1,
                                             imageListOn.Images.Count - 1,
