@@ -68,9 +68,9 @@ namespace MinoNex
             set
             {
                 // Negative values are floored to 0.
-                if (value < 0)
+                if (value < MinimumDflt)
                 {
-                    base.Minimum = 0;
+                    base.Minimum = MinimumDflt;
                 }
                 else
                 {

@@ -38,7 +38,7 @@ namespace MinoNex
 			{
 				// A negative minimum falls back to 0 instead of being rejected, so a setting of -5
 				// becomes 0.
-				if(value < 0)
+				if(value < KnxDataDimmer_5003.MinimumDflt)
 				{
 					value = KnxDataDimmer_5003.MinimumDflt;
 				}
@@ -54,7 +54,7 @@ namespace MinoNex
 			{
 				// Anything above 360 is reset to 360; there is no check that Maximum stays above
 				// Minimum.
-				if(value > 360)
+				if(value > KnxDataDimmer_5003.MaximumDflt)
 				{
 					value = KnxDataDimmer_5003.MaximumDflt;
 				}

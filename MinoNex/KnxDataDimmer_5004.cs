@@ -63,9 +63,9 @@ namespace MinoNex
             set
             {
                 // For example, -5 is stored as 0.
-                if (value < 0)
+                if (value < MinimumDflt)
                 {
-                    base.Minimum = 0;
+                    base.Minimum = MinimumDflt;
                 }
                 else
                 {

@@ -50,11 +50,11 @@ namespace MinoNex
                 return base.Minimum;
             }
 
-            // Negative values are raised to 0; this literal matches MinimumDflt.
+            // Values below MinimumDflt are raised to it.
             set
             {
-                if (value < 0) 
-                    value = 0;
+                if (value < MinimumDflt)
+                    value = MinimumDflt;
 
                 base.Minimum = value;
             }
@@ -69,11 +69,11 @@ namespace MinoNex
                 return base.Maximum;
             }
 
-            // Values above 255 are lowered to 255; this literal matches MaximumDflt.
+            // Values above MaximumDflt are lowered to it.
             set
             {
-                if (value > 255) 
-                    value = 255;
+                if (value > MaximumDflt)
+                    value = MaximumDflt;
 
                 base.Maximum = value;
             }

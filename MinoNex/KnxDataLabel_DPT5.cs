@@ -163,8 +163,8 @@ namespace MinoNex
 			set
 			{
 				// Negative minimums are clamped to 0; nothing keeps Minimum below Maximum.
-				if (value < 0)
-					value = 0;
+				if (value < MinimumDflt)
+					value = MinimumDflt;
 
 				m_Minimum = value;
 				// The event is raised with null arguments, so handlers cannot read or set Cancel
@@ -183,8 +183,8 @@ namespace MinoNex
 			{
 				// Values above 360 are clamped to 360; there is no lower bound, so a negative
 				// maximum is kept.
-				if (value > 360)
-					value = 360;
+				if (value > MaximumDflt)
+					value = MaximumDflt;
 
 				m_Maximum = value;
 				if (maximumChangedEventHandlerDelegate != null)

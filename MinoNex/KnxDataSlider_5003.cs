@@ -38,9 +38,9 @@ namespace MinoNex
             set
             {
                 // Negative minimums become 0; for example, -10 is stored as 0.
-                if (value < 0)
+                if (value < MinimumDflt)
                 {
-                    base.Minimum = 0;
+                    base.Minimum = MinimumDflt;
                 }
                 else
                 {

@@ -23,8 +23,8 @@ namespace MinoNex
 			{
 				// Clamped at 0, e.g. -5 becomes 0; Maximum clamps at 255 likewise. Fractional
 				// values inside the range pass unchanged.
-				if (value < 0)
-					value = 0;
+				if (value < KnxDataSlider_5010.MinimumDflt)
+					value = KnxDataSlider_5010.MinimumDflt;
 				base.Minimum = value;
 			}
 		}
@@ -35,8 +35,8 @@ namespace MinoNex
 			get { return base.Maximum; }
 			set
 			{
-				if (value > 255)
-					value = 255;
+				if (value > KnxDataSlider_5010.MaximumDflt)
+					value = KnxDataSlider_5010.MaximumDflt;
 				base.Maximum = value;
 			}
 		}
