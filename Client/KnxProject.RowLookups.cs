@@ -557,8 +557,7 @@ namespace Client
         private KnxDataSet.ControlsRow[] GetControlRowsByControlType(int controlType)
         {
             // Returns an empty array, not null, when no record has this type.
-            KnxDataSet.ControlsRow[] tempArray = (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("ControlType = " + controlType.ToString());
-            return tempArray;
+            return (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("ControlType = " + controlType.ToString());
         }
 
         /// <summary>
@@ -630,8 +629,7 @@ namespace Client
 
             // Rows are ordered by the Control key so that callers get a stable order. The result
             // may be an empty array when the page has no controls.
-            KnxDataSet.ControlsRow[] rowControls = (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("Page = " + pagesRow.Page.ToString(), "Control");
-            return rowControls;
+            return (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("Page = " + pagesRow.Page.ToString(), "Control");
         }
 
         /// <summary>
@@ -649,8 +647,7 @@ namespace Client
                 return null;
             }
 
-            KnxDataSet.ControlsRow[] rowControls = (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("Page = " + pagesRow[0].Page.ToString(), "Control");
-            return rowControls;
+            return (KnxDataSet.ControlsRow[])knxDataSet.Controls.Select("Page = " + pagesRow[0].Page.ToString(), "Control");
         }
 
         /// <summary>
@@ -701,9 +698,7 @@ namespace Client
         {
             // Returns every property in the given dataset whose Value matches, across all
             // controls. The array may be empty.
-            KnxDataSet.PropertiesRow[] tempArray = (KnxDataSet.PropertiesRow[])ptr_knxdataset.Properties.Select("Value = '" + value.Replace("'", "''") + "'");
-
-            return tempArray;
+            return (KnxDataSet.PropertiesRow[])ptr_knxdataset.Properties.Select("Value = '" + value.Replace("'", "''") + "'");
         }
 
         /// <summary>
@@ -723,9 +718,7 @@ namespace Client
                 return new KnxDataSet.PropertiesRow[0];
             }
 
-            KnxDataSet.PropertiesRow[] tempArray = (KnxDataSet.PropertiesRow[])ptr_knxdataset.Properties.Select("Control = " + rowControl.Control.ToString(), "Property");
-
-            return tempArray;
+            return (KnxDataSet.PropertiesRow[])ptr_knxdataset.Properties.Select("Control = " + rowControl.Control.ToString(), "Property");
         }
 
         /// <summary>
@@ -804,9 +797,7 @@ namespace Client
         /// <returns></returns>
         private KnxDataSet.CommObjects_GroupAddressesRow[] GetCommObjectsGroupAddresRows(int commObject, int groupAddress)
         {
-            KnxDataSet.CommObjects_GroupAddressesRow[] tempArray = (KnxDataSet.CommObjects_GroupAddressesRow[])knxDataSet.CommObjects_GroupAddresses.Select("CommObject=" + commObject.ToString() + " AND GroupAddress=" + groupAddress.ToString());
-
-            return tempArray;
+            return (KnxDataSet.CommObjects_GroupAddressesRow[])knxDataSet.CommObjects_GroupAddresses.Select("CommObject=" + commObject.ToString() + " AND GroupAddress=" + groupAddress.ToString());
         }
 
         /// <summary>

@@ -172,7 +172,6 @@ namespace Client
                                             // Add TBC
                                             if (SourceControlCopy.GetType() == typeof(Key2ndFunction))
                                             {
-                                                int a = GetControlsRow(SourceControlCopy).Control;
                                                 this.toolBox1[TabCounter - 1].AddItem(
                                                     SourceControlCopy.GetType().ToString(),
                                                     imageListOff.Images.Count - 1,
@@ -182,7 +181,6 @@ namespace Client
                                             }
                                             else if (SourceControlCopy.GetType() == typeof(AudioSetting))
                                             {
-                                                int a = GetControlsRow(SourceControlCopy).Control;
                                                 this.toolBox1[TabCounter - 1].AddItem(
                                                     SourceControlCopy.GetType().ToString(),
                                                     imageListOff.Images.Count - 1,
@@ -192,7 +190,6 @@ namespace Client
                                             }
                                             else if (SourceControlCopy.GetType() == typeof(PhotoContainer))
                                             {
-                                                int a = GetControlsRow(SourceControlCopy).Control;
                                                 this.toolBox1[TabCounter - 1].AddItem(
                                                     SourceControlCopy.GetType().ToString(),
                                                     imageListOff.Images.Count - 1,
@@ -202,7 +199,6 @@ namespace Client
                                             }
                                             else if (SourceControlCopy is KeyRecorder)
                                             {
-                                                int a = GetControlsRow(SourceControlCopy).Control;
                                                 this.toolBox1[TabCounter - 1].AddItem(
                                                     SourceControlCopy.GetType().ToString(),
                                                     imageListOff.Images.Count - 1,
@@ -345,11 +341,10 @@ namespace Client
                     // right-clicked, which may differ from SourcePageCopy.
                     if (SourceControlCopy != null && SourcePageCopy != null)
                     {
-                        KnxDataSet.ControlsRow Tbc = GetControlsRow(SourceControlCopy);
                         ((ContextMenuStrip)sender).Hide();
                         // The copy stays inside the project data set (false) at the point where
                         // the menu was opened.
-                        DataSet DST = CopyControl(
+                        CopyControl(
                             knxDataSet,
                             knxDataSet, 
                             LastPageCopy,

@@ -637,8 +637,7 @@ namespace Client
         {
             // Both values are ints, so the filter text needs no quoting or escaping. An empty
             // array means no link exists for that pair.
-            KnxDataSet.CommObjects_GroupAddressesRow[] rows = (KnxDataSet.CommObjects_GroupAddressesRow[])knxDataSet.CommObjects_GroupAddresses.Select("CommObject=" + commObject.ToString() + " AND GroupAddress=" + groupAddress.ToString());
-            return rows;
+            return (KnxDataSet.CommObjects_GroupAddressesRow[])knxDataSet.CommObjects_GroupAddresses.Select("CommObject=" + commObject.ToString() + " AND GroupAddress=" + groupAddress.ToString());
         }
     }
 }

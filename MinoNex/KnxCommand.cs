@@ -1739,8 +1739,7 @@ namespace MinoNex
                     try
                     {
                         // A file that cannot be loaded as an icon yields null.
-                        Icon I = new Icon(ofd.FileName);
-                        return I;
+                        return new Icon(ofd.FileName);
                     }
                     catch
                     {

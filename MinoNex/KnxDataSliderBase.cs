@@ -644,13 +644,11 @@ namespace MinoNex
 		{
 			// Both GetProperties overloads filter, so the names stay hidden whichever one the grid
 			// calls.
-			PropertyDescriptorCollection propertyDescriptorCollection = TypeDescriptor.GetProperties(this,attributes,true);
-			return FilterProperties(propertyDescriptorCollection);
+			return FilterProperties(TypeDescriptor.GetProperties(this,attributes,true));
 		}
 		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties()
 		{
-			PropertyDescriptorCollection propertyDescriptorCollection = TypeDescriptor.GetProperties(this,true);
-			return FilterProperties(propertyDescriptorCollection);
+			return FilterProperties(TypeDescriptor.GetProperties(this,true));
 		}
 		public object GetEditor(Type editorBaseType)
 		{

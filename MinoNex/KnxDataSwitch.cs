@@ -2079,8 +2079,7 @@ namespace MinoNex
 
                             // Image.FromFile keeps the file open and locked for as long as the
                             // returned Image lives.
-                            Image lImage = Image.FromFile( fileDlg.FileName );
-                            return lImage;
+                            return Image.FromFile( fileDlg.FileName );
                         }
                         else if( fileDlg.FileName.ToLower().LastIndexOf( ".ico" ) > 0 )
                         {
@@ -2130,8 +2129,7 @@ namespace MinoNex
                                     catch( Exception )
                                     {
                                     };
-                                    Image lImage = Image.FromFile( fileDlg.FileName + ".png" );
-                                    return lImage;
+                                    return Image.FromFile( fileDlg.FileName + ".png" );
                                 }
 
                             }
@@ -2142,8 +2140,7 @@ namespace MinoNex
                             // position.
                             fs = new FileStream( fileDlg.FileName, FileMode.Open, FileAccess.Read );
 
-                            Icon i = new Icon( fs );
-                            return i;
+                            return new Icon( fs );
 
                             #endregion
 

@@ -119,8 +119,7 @@ namespace MinoNex
 
             public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
-                TypeConverter.StandardValuesCollection col = new TypeConverter.StandardValuesCollection(values);
-                return col;
+                return new TypeConverter.StandardValuesCollection(values);
             }
 
 
@@ -194,8 +193,7 @@ namespace MinoNex
 
             public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
-                TypeConverter.StandardValuesCollection col = new TypeConverter.StandardValuesCollection(values);
-                return col;
+                return new TypeConverter.StandardValuesCollection(values);
             }
 
             public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type sourceType)

@@ -282,14 +282,12 @@ namespace MinoNex
 
 		public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
 		{
-			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this, attributes, true);
-			return FilterProperties(properties);
+			return FilterProperties(TypeDescriptor.GetProperties(this, attributes, true));
 		}
 
 		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties()
 		{
-			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this, true);
-			return FilterProperties(properties);
+			return FilterProperties(TypeDescriptor.GetProperties(this, true));
 		}
 
 		public object GetEditor(Type editorBaseType)
@@ -463,8 +461,7 @@ namespace MinoNex
 							{
 								// Image.FromFile keeps the file open for as long as the image
 								// lives.
-								Image img = Image.FromFile(ofd.FileName);
-								return img;
+								return Image.FromFile(ofd.FileName);
 							}
 						}
 						catch(Exception) 

@@ -213,8 +213,7 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "knxtests");
             Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, Guid.NewGuid().ToString("N") + "_" + name);
-            return path;
+            return Path.Combine(dir, Guid.NewGuid().ToString("N") + "_" + name);
         }
 
         public static string Data(string name)
