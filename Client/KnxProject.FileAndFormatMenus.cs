@@ -720,8 +720,9 @@ namespace Client
                 ((ToolStripMenuItem)formatoToolStripMenuItem.DropDownItems[i]).Checked = false;
         }
         /// <summary>
-        /// Each format handler sets CurrentPageSize and disables the custom size box. Only the
-        /// 320x480 handler sets m_IsIPhoneType, which Save As uses to default to SQLite.
+        /// Each format handler sets CurrentPageSize and disables the custom size box. The handlers in
+        /// this file set m_IsIPhoneType only for 320x480; the tablet formats and a custom size set it
+        /// too. Save As uses it to default to SQLite.
         /// </summary>
         private void x600ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
