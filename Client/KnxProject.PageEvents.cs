@@ -283,40 +283,9 @@ namespace Client
             RTS_TabPage p = sender as RTS_TabPage;
             PropertyGrid1.SelectedObject = p;
 
-            int index = -1;
-            int firstIndex = -1;
-            // FindString matches by prefix, so "Page1" can find "Page10". On a non-exact hit,
-            // continue goes back through the always-true loop and searches again from that index,
-            // until an exact name is found or none remains.
-            do
-            {
-                try
-                {
-                    index = comboBox_PropertyGrid.FindString(p.Name, index);
-                    if (index >= 0)
-                    {
-                        if ((string)comboBox_PropertyGrid.Items[index] != p.Name)
-                        {
-                            if (firstIndex < 0)
-                                firstIndex = index;
-                            else if (index == firstIndex)
-                            {
-                                index = -1;
-                                break;
-                            }
-                            continue;
-                        }
-                    }
-                    break;
-                }
-                catch
-                {
-                }
-
-            } while (true);
-
-            if (index >= 0)
-                comboBox_PropertyGrid.SelectedIndex = index;
+            // Selects the page's own entry; a name that is only a prefix of another entry selects
+            // nothing.
+            SelectControlInComboBoxPropertyGrid(p);
 
             DoAllInvalidate();
             Console.WriteLine("PageClick");
