@@ -323,11 +323,11 @@ namespace Client
             }
             catch (Exception e)
             {
-                // Any load failure resets the DataSet, tabs, file name and title, so no
-                // half-loaded project stays open.
+                // Any load failure empties the DataSet (keeping its tables) and resets the tabs,
+                // file name and title, so no half-loaded project stays open.
                 MessageBox.Show(e.Message);
                 this.ResumeLayout();
-                knxDataSet.Reset();
+                knxDataSet.Clear();
                 tabControl1.Controls.Clear();
                 DbName = "";
                 this.Text = KnxProjectTitle;

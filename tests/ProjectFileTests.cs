@@ -176,6 +176,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedOpenEmptiesTheProjectAndLaterChangesStillAskToBeSaved()
+        {
+            using (new BesideProgram("KnxFiles"))
+            using (Window w = new Window())
+            {
+                string notes = Files.Temp("notes.sdf");
+                File.WriteAllText(notes, "this is not a database, just text");
+                // The file dialog, then the load's error message.
+                Assert.Equal("| OK", Run(w, "openToolStripMenuItem_Click", Dialogs.FileName(notes), Dialogs.Button(DialogResult.OK))[1]);
+                Assert.Equal("", Priv.Get<string>(w.Form, "DbName"));
+                Assert.Equal("KnxProject", w.Form.Text);
+
+                // A page added afterwards is an unsaved change: Close asks, and Cancel keeps it.
+                w.AddPage();
+                Assert.Equal(new[] { "Project Modified|Project Modified Yes No Cancel" },
+                             Run(w, "closeToolStripMenuItem_Click", Dialogs.Button(DialogResult.Cancel)));
+                Assert.Equal(1, w.Tabs.TabCount);
+            }
+        }
+
+        [Fact]
         public void ControlSavedToTheLibraryShowsInTheToolboxAndTheLibraryOpens()
         {
             using (new BesideProgram("KnxLibrary.sdf"))
