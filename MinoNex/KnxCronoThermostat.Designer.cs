@@ -951,6 +951,15 @@ namespace MinoNex {
                 }
         }
 
+        protected override void OnClick(EventArgs e)
+        {
+                base.OnClick(e);
+                if (clickEventHandlerDelegate != null)
+                {
+                    clickEventHandlerDelegate(this, e);
+                }
+        }
+
 		#endregion
 
 		protected class ObjectSelector : UITypeEditor

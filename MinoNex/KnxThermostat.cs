@@ -981,12 +981,22 @@ namespace MinoNex
         }
 
         /// <summary>
-        /// Clicks on label1 and the counter are routed here and raised through the inherited
-        /// OnClick as clicks on the control.
+        /// Clicks on label1 and the counter are routed here and raised through OnClick as clicks
+        /// on the control. The control's own Click also lists this handler, so it passes on only
+        /// the children's clicks.
         /// </summary>
         private void KnxThermostat2_Click(object sender, EventArgs e)
         {
+            if (sender != this)
+                this.OnClick(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
             base.OnClick(e);
+
+            if (this.clickEventHandlerDelegate != null)
+                this.clickEventHandlerDelegate(this, e);
         }
 
         protected override void Dispose(bool disposing)

@@ -1253,9 +1253,18 @@ namespace MinoNex
 
 		private void KnxThermostatExt2_Click(object sender, System.EventArgs e)
 		{
-			// Clicks on chbRangeEnable, btnSet, the counter and the panel itself all pass through
-			// this control's OnClick.
-			this.OnClick(e);
+			// Clicks on chbRangeEnable, btnSet and the counter pass through this control's OnClick.
+			// The panel's own Click also lists this handler and has been through OnClick already.
+			if (sender != this)
+				this.OnClick(e);
+		}
+
+		protected override void OnClick( System.EventArgs e )
+		{
+			base.OnClick (e);
+
+			if (clickEventHandlerDelegate != null)
+				clickEventHandlerDelegate (this, e);
 		}
 
 		private void KnxThermostatExt_Load(object sender, System.EventArgs e)

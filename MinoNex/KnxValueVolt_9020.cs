@@ -54,9 +54,8 @@ namespace MinoNex
             }
             set
             {
-                // The assigned string is ignored; the text is always rebuilt from m_Value in
-                // volts, even when KScale has switched the unit to " mV".
-                base.Text = (m_Value >= 0.0 ? "+ " : "- ") + Math.Abs(this.m_Value).ToString("0.0") + m_MeasureUnitString;
+                // The subclasses build their scaled text, with its unit, and show it through here.
+                base.Text = value;
             }
         }
 
@@ -122,7 +121,7 @@ namespace MinoNex
             set
             {
                 this.m_Value = value;
-                // Unlike the Text and KScale setters, this writes no "+ "/"- " prefix and keeps
+                // Unlike the KScale setter, this writes no "+ "/"- " prefix and keeps
                 // the minus sign from ToString, so -0.25 V shows as "-0.3 V" here but "- 0.3 V"
                 // after KScale is set again.
                 base.Text = (this.m_KScale ? this.m_Value * 1000.0 : this.m_Value).ToString("0.0") + m_MeasureUnitString;

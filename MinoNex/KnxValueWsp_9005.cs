@@ -55,6 +55,21 @@ namespace MinoNex
 			} // set
 		} // KScale
 
+		/// <summary>
+		/// A new value is shown converted as the KScale setter converts it, not with the base
+		/// class's thousandfold scale.
+		/// </summary>
+		[Browsable(false)]
+		public new double Value
+		{
+			get { return base.Value; }
+			set
+			{
+				base.Value = value;
+				this.Text = "+ " + (m_KScale ? value / meterPerSecondToKmPerHour : value * meterPerSecondToKmPerHour).ToString("0") + m_MeasureUnitString;
+			}
+		}
+
 		#endregion
 	}
 }

@@ -46,6 +46,16 @@ namespace Tests
             generic.Value = -2.5;
             Assert.Equal("- 2.5 l/h", generic.Text);
 
+            // The speed shows in Km/h or m/s, converted the same way when the value or KScale is set.
+            KnxValueWsp_9005 wind = new KnxValueWsp_9005();
+            wind.Value = 10;
+            wind.KScale = false;
+            Assert.Equal("+ 36 Km/h", wind.Text);
+            wind.KScale = true;
+            string scaled = wind.Text;
+            wind.Value = 10;
+            Assert.Equal(scaled, wind.Text);
+
             KnxThermometer thermometer = new KnxThermometer();
             thermometer.Value = 21.5;
             Assert.Equal("21.5°c", thermometer.Text);
@@ -92,6 +102,26 @@ namespace Tests
                 crono.SetTemperature = 40f;
                 Assert.Equal(35f, crono.SetTemperature);
                 Assert.Equal("35.0 °", crono.Text);
+            }
+        }
+
+        [Fact]
+        public void ThermostatClicksOnTheControlOrItsPartsReachItsClickSubscribers()
+        {
+            using (KnxThermostat thermostat = new KnxThermostat())
+            using (KnxThermostatExt ext = new KnxThermostatExt())
+            using (KnxCronoThermostat crono = new KnxCronoThermostat())
+            {
+                string seen = "";
+                thermostat.Click += (sender, e) => seen += " thermostat";
+                ext.Click += (sender, e) => seen += " ext";
+                crono.Click += (sender, e) => seen += " crono";
+                foreach (var c in new (Control control, string part)[] { (thermostat, "label1"), (ext, "btnSet"), (crono, "lblCurrentTemperature") })
+                {
+                    Priv.Call(Priv.Get<Control>(c.control, c.part), "OnClick", EventArgs.Empty);
+                    Priv.Call(c.control, "OnClick", EventArgs.Empty);
+                }
+                Assert.Equal(" thermostat thermostat ext ext crono crono", seen);
             }
         }
 
